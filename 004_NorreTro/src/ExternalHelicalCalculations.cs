@@ -1,8 +1,7 @@
 using NorreTro.Calculations;
-using DrawInvolute;
 using System;
-using ExcelExport;
-using CustomControls;
+using NorreTro.ExcelExport;
+using NorreTro.CustomControls;
 using System.Windows.Forms;
 
 namespace NorreTro

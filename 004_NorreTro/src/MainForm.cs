@@ -3,8 +3,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Management;
-using ExcelExportCalcEng;
-using CustomControls;
+using NorreTro.ExcelExport;
+using NorreTro.CustomControls;
 
 namespace NorreTro
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CustomControls;
-using DrawInvolute;
+using NorreTro.CustomControls;
 using NorreTro.Calculations;
 
 namespace NorreTro

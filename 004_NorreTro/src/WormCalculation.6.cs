@@ -1,8 +1,7 @@
 using System;
 using NorreTro.Calculations;
-using CustomControls;
-using DrawInvolute;
-using ExcelExport;
+using NorreTro.CustomControls;
+using NorreTro.ExcelExport;
 using System.Drawing.Drawing2D;
 using System.Management;
 using System.Windows.Forms;

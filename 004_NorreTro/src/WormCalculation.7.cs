@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using ExcelExport;
+using NorreTro.ExcelExport;
 using NorreTro.Calculations;
-using CustomControls;
+using NorreTro.CustomControls;
 
 namespace NorreTro
 {

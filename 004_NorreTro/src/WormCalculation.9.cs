@@ -5,9 +5,8 @@ using System.Management;
 using System.Text;
 using System.Windows.Forms;
 using NorreTro.Calculations;
-using CustomControls;
-using ExcelExport;
-using DrawInvolute;
+using NorreTro.CustomControls;
+using NorreTro.ExcelExport;
 
 namespace NorreTro
 {

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using NorreTro;
 using NorreTro.Calculations;
-using ExcelExport;
+using NorreTro.ExcelExport;
 
 namespace NorreTro
 {
@@ -333,11 +333,11 @@ namespace NorreTro
 
                 switch (depthSystem)
                 {
-                    case (int)Constant.DepthSystem.Hob:
+                    case (int)Constant.RackDepth.Hob:
                         _adDendum = _circularPitch / Math.PI;
                         _wholeDepth = HOB_WHOLE_DEPTH_FACTOR / _diametralPitch;
                         break;
-                    case (int)Constant.DepthSystem.AGMAStub:
+                    case (int)Constant.RackDepth.AGMAStub:
                         _wholeDepth = AGMA_STUB_WHOLE_DEPTH_FACTOR / _diametralPitch;
                         _adDendum = AGMA_STUB_ADDENDUM_FACTOR / _diametralPitch;
                         break;
@@ -400,32 +400,32 @@ namespace NorreTro
                 {
                     switch (_depthSystem)
                     {
-                        case (int)Constant.DepthSystem.Hob:
+                        case (int)Constant.RackDepth.Hob:
                             {
                                 retValue = CalculationHob(4);
                                 break;
                             }
-                        case (int)Constant.DepthSystem.Shaper:
+                        case (int)Constant.RackDepth.Shaper:
                             {
                                 retValue = CalculateShaper(4);
                                 break;
                             }
-                        case (int)Constant.DepthSystem.FinePitch:
+                        case (int)Constant.RackDepth.FinePitch:
                             {
                                 retValue = CalculateFinePitch(4);
                                 break;
                             }
-                        case (int)Constant.DepthSystem.AGMAStub:
+                        case (int)Constant.RackDepth.AGMAStub:
                             {
                                 retValue = CalculateAGMAStub(4);
                                 break;
                             }
-                        case (int)Constant.DepthSystem.ComboStub:
+                        case (int)Constant.RackDepth.ComboStub:
                             {
                                 retValue = CalculateComboStub(4);
                                 break;
                             }
-                        case (int)Constant.DepthSystem.AcmeThreadGear:
+                        case (int)Constant.RackDepth.AcmeThread:
                             {
                                 retValue = CalculateAcmeThreadGear(4);
                                 break;
@@ -671,32 +671,32 @@ namespace NorreTro
             {
                 switch (_depthSystem)
                 {
-                    case (int)Constant.DepthSystem.Hob:
+                    case (int)Constant.RackDepth.Hob:
                         {
                             retValue = CalculationHob(2);
                             break;
                         }
-                    case (int)Constant.DepthSystem.Shaper:
+                    case (int)Constant.RackDepth.Shaper:
                         {
                             retValue = CalculateShaper(2);
                             break;
                         }
-                    case (int)Constant.DepthSystem.FinePitch:
+                    case (int)Constant.RackDepth.FinePitch:
                         {
                             retValue = CalculateFinePitch(2);
                             break;
                         }
-                    case (int)Constant.DepthSystem.AGMAStub:
+                    case (int)Constant.RackDepth.AGMAStub:
                         {
                             retValue = CalculateAGMAStub(2);
                             break;
                         }
-                    case (int)Constant.DepthSystem.ComboStub:
+                    case (int)Constant.RackDepth.ComboStub:
                         {
                             retValue = CalculateComboStub(2);
                             break;
                         }
-                    case (int)Constant.DepthSystem.AcmeThreadGear:
+                    case (int)Constant.RackDepth.AcmeThread:
                         {
                             retValue = CalculateAcmeThreadGear(2);
                             break;
@@ -1366,7 +1366,7 @@ namespace NorreTro
 
             switch (_depthSystem)
             {
-                case (int)Constant.DepthSystem.Shaper:
+                case (int)Constant.RackDepth.Shaper:
                     {
                         if (MeasurementSystem == (int)Constant.MeasurementSystem.Imperial)
                         {
@@ -1968,27 +1968,27 @@ namespace NorreTro
 
             switch (DepthSystem)
             {
-                case (int)Constant.DepthSystem.Hob:
+                case (int)Constant.RackDepth.Hob:
                     {
                         title = Constant.RackDepth.Hob.ToString();
                         break;
                     }
-                case (int)Constant.DepthSystem.Shaper:
+                case (int)Constant.RackDepth.Shaper:
                     {
                         title = Constant.RackDepth.Shaper.ToString();
                         break;
                     }
-                case (int)Constant.DepthSystem.FinePitch:
+                case (int)Constant.RackDepth.FinePitch:
                     {
                         title = Constant.RackDepth.FinePitch.ToString();
                         break;
                     }
-                case (int)Constant.DepthSystem.AGMAStub:
+                case (int)Constant.RackDepth.AGMAStub:
                     {
                         title = Constant.RackDepth.AGMAStub.ToString();
                         break;
                     }
-                case (int)Constant.DepthSystem.ComboStub:
+                case (int)Constant.RackDepth.ComboStub:
                     {
                         title = Constant.RackDepth.ComboStub.ToString();
                         break;
