@@ -711,19 +711,19 @@ namespace NorreTro
                 if (itm.Key == "Shaper Exact Data")
                 {
                     dataGridViewMoreInfo.Rows.Add("Shaper Exact...", "");
-                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.None);
+                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.Visible);
                     dataGridViewMoreInfo.Rows[currentRow].Cells["ItemMore"].Style = style;
                 }
                 else if (itm.Key == "Clearance")
                 {
                     dataGridViewMoreInfo.Rows.Add(itm.Key, itm.Value);
-                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.None);
+                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.Visible);
                     dataGridViewMoreInfo.Rows[currentRow].DefaultCellStyle.ForeColor = Color.Green;
                 }
                 else if (itm.Key == "Interference")
                 {
                     dataGridViewMoreInfo.Rows.Add(itm.Key, itm.Value);
-                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.None);
+                    int currentRow = dataGridViewMoreInfo.Rows.GetLastRow(DataGridViewElementStates.Visible);
                     dataGridViewMoreInfo.Rows[currentRow].DefaultCellStyle.ForeColor = Color.Red;
                 }
                 else
@@ -1196,7 +1196,7 @@ namespace NorreTro
 
             saveFileDialog1.Title = "Internal Helical Export";
             saveFileDialog1.InitialDirectory = Application.StartupPath;
-            saveFileDialog1.FileName = "InternalHelical_Export.txt";
+            saveFileDialog1.FileName = "InternalHelical_Export" + (comboBoxExport.SelectedIndex == 2 ? ".xlsx" : ".txt");
 
             if (saveFileDialog1.ShowDialog() != DialogResult.OK)
             {
@@ -1251,7 +1251,8 @@ namespace NorreTro
                 ExcelOutputFilePath = excelOutputFileName,
                 SecondColStart = 18,
                 LastItemIndex = 26,
-                DepthTitle = this.comboBoxDepth.SelectedText + " " + labelDepthDescription.Text,
+                DepthTitle = this.comboBoxDepth.Text + " " + labelDepthDescription.Text,
+                Metric = intHelCalc.Metric,
                 MoreInfo = moreList,
             };
 
@@ -1723,7 +1724,8 @@ namespace NorreTro
             this.comboBoxExport.FormattingEnabled = true;
             this.comboBoxExport.Items.AddRange(new object[] {
             "Export Select",
-            "Export Text"});
+            "Export Text",
+            "Export Excel"});
             this.comboBoxExport.Location = new System.Drawing.Point(707, 453);
             this.comboBoxExport.Margin = new System.Windows.Forms.Padding(4);
             this.comboBoxExport.Name = "comboBoxExport";
