@@ -25,6 +25,7 @@ namespace NorreTro
         /// </summary>
         public void DiffInAxialTT()
         {
+            double Difference = 0;
             // && binds tighter than ||, so this reads as (r1[11] differs from r2[11] at 5 decimals
             // and calc was pressed) or (r1[11] differs from NonStdCD at 4 decimals and calc was
             // pressed). Everything inside runs only after a calculation. The blocks after this
@@ -106,7 +107,7 @@ namespace NorreTro
                 {
                     // Both locals start at 0, so a branch that skips the division adds no axial
                     // term.
-                    double Difference = 0;
+                    Difference = 0;
                     double AxialDiff = 0;
                     // Converted again because the system 4 restore above can bring back a
                     // millimetre value.

@@ -2,70 +2,8 @@ using System;
 
 namespace NorreTro;
 
-public class WormCalculation
+public partial class WormCalculation
 {
-    private const double tolerance = 0.000005;
-
-    public bool Metric { get; set; }
-
-    public int dep_sys;
-
-    private double tip_rad;
-
-    public bool boolThirdColumnStore;
-
-    public double SumDiffInAxialTT;
-
-    public double NonStdCD;
-
-    public double NoChangeThroatDiameter;
-
-    public double NoChangeThirdColThroat;
-
-    public double constThroatEntry;
-
-    public double ThroatRetentionary;
-
-    public double ThroatConvert;
-
-    public double thirdcolThroatDiameter;
-
-    public bool initialDataEntry;
-
-    public double base_tooth;
-
-    public double NoChangeThroatStd;
-
-    public double tempDisplayNonStdCD;
-
-    public double CTT;
-
-    public double CTTentry;
-
-    public double ThroatDiameter;
-
-    public double customThroatDiameter;
-
-    public double WholeDepth;
-
-    public double ChangeDepthThroat;
-
-    public int IntCount;
-
-    public double changeDepthConstantThroat;
-
-    public double[] r1;
-
-    public double[] r;
-
-    public double[] r2;
-
-    public double[] r3;
-
-    public double[] d2;
-
-    public double[] d;
-
     /// <summary>
     /// Rebuilds the throat diameter (index 11) and its derived third-column values for the
     /// tooth-depth system in dep_sys. Values other than 1 to 5 leave everything unchanged. Several
