@@ -1633,12 +1633,12 @@ namespace NorreTro
             // Transverse pressure angle = arctan(tan(normal pressure angle) / cos(lead angle)).
             // For example, 20° at a 5° lead gives about 20.07°.
             TransversePressureAngle = GearMath.arctand(GearMath.Tangent(d[7]) / GearMath.Cosine(d[14]));
-            // Root = throat − 2 × whole depth. Addendum = 1/DP, and dedendum = (gear pitch
-            // diameter − root) / 2. Whole depth is then rebuilt as their sum, so the three always
-            // agree. A diametral pitch of zero would make the addendum infinite.
+            // Root = throat − 2 × whole depth. Addendum = (throat − gear pitch diameter) / 2, the
+            // addendum the throat was built with, and dedendum = (gear pitch diameter − root) / 2.
+            // Whole depth is then rebuilt as their sum, so the three always agree.
             r[23] = d[11] - (d[12] * 2);
             d[23] = r[23];
-            d[26] = 1 / d[2];
+            d[26] = (d[11] - d[9]) / 2;
             r[26] = d[26];
             this.Addendum = d[26];
             d[27] = (d[9] - d[23]) / 2;
@@ -1693,6 +1693,8 @@ namespace NorreTro
             tempWholeDepth = WholeDepth;
             tempWholeDepthTwo = WholeDepth;
             CustomThroatAtStart = d[11];
+            // The given measurement over balls and ball diameter are kept where Convert reads them.
+            r1[21] = d[21]; r1[22] = d[22]; d[24] = d[21]; d[25] = d[22];
 
             return true;
 

@@ -216,8 +216,7 @@ namespace NorreTro
 				// were scaled on their own at lines 145–146.
 				d[(int)ItemsEnum.MeasureOverBalls] = d[(int)ItemsEnum.PitchDiameter];
 				d[(int)ItemsEnum.MeasurementOverBalls] = d[(int)ItemsEnum.PressureAngle];
-				if (!Metric)
-					WholeDepth = WholeDepth / 25.4;
+				WholeDepth = WholeDepth * mult;
 				d[(int)ItemsEnum.WholeDepth] = WholeDepth;
 				r1[(int)ItemsEnum.WholeDepth] = WholeDepth;
 				d2[(int)ItemsEnum.WholeDepth] = WholeDepth;
@@ -363,6 +362,8 @@ namespace NorreTro
 				{
 					if (d2[(int)ItemsEnum.CircularTooth] > 1.0 && !Metric)
 						d2[(int)ItemsEnum.CircularTooth] = d2[(int)ItemsEnum.CircularTooth] / 25.4;
+					else if (d2[(int)ItemsEnum.CircularTooth] < 1.0 && Metric)
+						d2[(int)ItemsEnum.CircularTooth] *= 25.4;
 					if (d2[(int)ItemsEnum.AxialToothThick] > 1.0 && !Metric)
 						d2[(int)ItemsEnum.AxialToothThick] = d2[(int)ItemsEnum.AxialToothThick] / 25.4;
 					d[(int)ItemsEnum.AxialToothThick] = d2[(int)ItemsEnum.CircularTooth];
@@ -789,13 +790,13 @@ namespace NorreTro
 			localUnit = metric ? "*Metric*" : "*English*";
 			if (exportSelection == 1)
 			{
-				output.Add(string.Format("{0}          External Spur Gears Screen     {1}", localUnit, dep_title[dep_sys]));
+				output.Add(string.Format("{0}          Worm Gears Screen     {1}", localUnit, dep_title[dep_sys]));
 				output.Add("                             Given          Standard        Diff.Produced Using Std. ");
 			}
 
 			if (exportSelection == 2)
 			{
-				output.Add(string.Format("{0}   |       External Spur |Gears Screen    | {1}", localUnit, dep_title[dep_sys]));
+				output.Add(string.Format("{0}   |       Worm |Gears Screen    | {1}", localUnit, dep_title[dep_sys]));
 				output.Add("                    |         Given    |      Standard    |    Diff.Produced Using Std. ");
 			}
 
@@ -876,9 +877,9 @@ namespace NorreTro
 			// metric, or π ÷ the diametral pitch in inch. For example, a diametral pitch of 10
 			// gives 0.314159.
 			if ((Metric))
-				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : d[(int)ItemsEnum.AxialCircularPitch] / 25.4 * Math.PI, r1[(int)ItemsEnum.NormalCircularPitch], r1[(int)ItemsEnum.NormalDiametralPitch], d[(int)ItemsEnum.PitchDiameterWorm], ref num_teath, ref chord, ref contact_diam);
+				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : d[(int)ItemsEnum.AxialCircularPitch] / 25.4 * Math.PI, r1[(int)ItemsEnum.NormalPressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.AxialToothThick], ref num_teath, ref chord, ref contact_diam);
 			else
-				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : Math.PI / d[(int)ItemsEnum.AxialDiametralPitch], r1[(int)ItemsEnum.NormalCircularPitch], r1[(int)ItemsEnum.NormalDiametralPitch], d[(int)ItemsEnum.PitchDiameterWorm], ref num_teath, ref chord, ref contact_diam);
+				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : Math.PI / d[(int)ItemsEnum.AxialDiametralPitch], r1[(int)ItemsEnum.NormalPressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.AxialToothThick], ref num_teath, ref chord, ref contact_diam);
 			if ((exportSelection == 1))
 			{
 				output.Add(string.Format("Span of {0} teeth measures {1:0.#####} Contact Diam. {2:0.#####}", num_teath, chord, contact_diam));

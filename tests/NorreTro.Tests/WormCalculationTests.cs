@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using Xunit;
+using E = NorreTro.Constant.WormElement;
+
+namespace NorreTro.Tests
+{
+    /// <summary>
+    /// Textbook worm set: axial DP 4, normal PA 20, 2 threads, 40 gear teeth, worm pitch
+    /// diameter 2.0 in, entered as the worm window enters them and calculated once.
+    /// </summary>
+    public class WormCalculationTests
+    {
+        private static WormCalculation Calculate(Constant.WormDepth depth, bool metric = false)
+        {
+            var worm = new WormCalculation { Metric = metric, Dep_sys = (int)depth };
+            worm.r1[(int)E.AxialDP] = 4;
+            worm.r1[(int)E.NormalPA] = 20;
+            worm.r1[(int)E.NumberOfThreads] = 2;
+            worm.r1[(int)E.NumberOfTeeth] = 40;
+            worm.r1[(int)E.PitchDiameterWorm] = metric ? 50.8 : 2.0;
+            worm.initialDataEntry = true;
+            worm.boolButtonCalc = true;
+            Assert.True(worm.entrcalc());
+            worm.initialDataEntry = false;
+            return worm;
+        }
+
+        [Fact]
+        public void HobDerivesGearLeadRatioAndCentreDistance()
+        {
+            var d = Calculate(Constant.WormDepth.Hob).d;
+            Assert.Equal(10.0, d[(int)E.PitchDiameterGear], 5);
+            Assert.Equal(Math.PI / 2, d[(int)E.Lead], 5);
+            Assert.Equal(20.0, d[(int)E.Ratio], 5);
+            Assert.Equal(6.0, d[(int)E.CenterDistance], 5);
+            Assert.Equal(14.03624, d[(int)E.LeadAngle], 5);
+            Assert.Equal(10.5, d[(int)E.ThroatDiameterGear], 5);
+            Assert.Equal(2.5, d[(int)E.MajorDiameterWorm], 5);
+            Assert.Equal(2.1571 / 4, d[(int)E.WholeDepth], 5);
+        }
+
+        [Fact]
+        public void AgmaStubUsesStubAddendumAndDepth()
+        {
+            var d = Calculate(Constant.WormDepth.AGMAStub).d;
+            Assert.Equal(10.4, d[(int)E.ThroatDiameterGear], 5);
+            Assert.Equal(1.8 / 4, d[(int)E.WholeDepth], 5);
+        }
+
+        [Fact]
+        public void MetricEntryGivesMillimetres()
+        {
+            var d = Calculate(Constant.WormDepth.Shaper, metric: true).d;
+            Assert.Equal(254.0, d[(int)E.PitchDiameterGear], 4);
+            Assert.Equal(152.4, d[(int)E.CenterDistance], 4);
+            Assert.Equal(2.25 / 4 * 25.4, d[(int)E.WholeDepth], 4);
+        }
+
+        [Fact]
+        public void NoPitchOfAnyFormIsRefused()
+        {
+            var worm = new WormCalculation { Dep_sys = (int)Constant.WormDepth.Hob, initialDataEntry = true, boolButtonCalc = true };
+            worm.r1[(int)E.NormalPA] = 20;
+            worm.r1[(int)E.NumberOfTeeth] = 40;
+            Assert.False(worm.entrcalc());
+        }
+
+        [Fact]
+        public void ChangedCentreDistanceGivesThirdColumnGear()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob);
+            worm.r1[(int)E.CenterDistance] = 6.1;
+            worm.Item_chg = (int)E.CenterDistance;
+            worm.UserDataEntries();
+            worm.chg_calc((int)E.CenterDistance);
+            Assert.Equal(6.1, worm.d[(int)E.CenterDistance], 5);
+            Assert.Equal(6.0, worm.r[(int)E.CenterDistance], 5);
+            Assert.Equal(10.2, worm.r2[(int)E.PitchDiameterGear], 5);
+            Assert.Equal(40 / 10.2, worm.r2[(int)E.AxialDP], 5);
+        }
+
+        [Fact]
+        public void ConvertToMetricAndBack()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob);
+            double overBalls = worm.d[(int)E.MeasureOverBalls], ball = worm.d[(int)E.BallDiameter];
+            worm.Convert();
+            Assert.True(worm.Metric);
+            Assert.Equal(254.0, worm.d[(int)E.PitchDiameterGear], 4);
+            Assert.Equal(2.1571 / 4 * 25.4, worm.d[(int)E.WholeDepth], 4);
+            Assert.Equal(Math.PI / 8 * 25.4, worm.d[(int)E.AxialToothThickness], 4);
+            Assert.Equal(overBalls * 25.4, worm.d[(int)E.MeasureOverBalls], 4);
+            Assert.Equal(ball * 25.4, worm.d[(int)E.BallDiameter], 4);
+            worm.Convert();
+            Assert.False(worm.Metric);
+            Assert.Equal(2.1571 / 4, worm.d[(int)E.WholeDepth], 5);
+            Assert.Equal(Math.PI / 8, worm.d[(int)E.AxialToothThickness], 5);
+            Assert.Equal(overBalls, worm.d[(int)E.MeasureOverBalls], 5);
+        }
+
+        [Fact]
+        public void ExportTextNamesTheWormScreen()
+        {
+            var lines = Calculate(Constant.WormDepth.Hob).Export(1);
+            Assert.Equal("*English*          Worm Gears Screen     Hob 2.1571", lines[0]);
+            var gear = lines.Single(l => l.StartsWith("9 Pitch Diam. - Gear"));
+            Assert.Equal(new[] { "10", "10" }, gear.Substring(25).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Contains(lines, l => l.StartsWith("Span of 5 teeth measures 3.4612 "));
+        }
+    }
+}
