@@ -41,10 +41,10 @@ namespace NorreTro
         private bool _initialCalculation;
         private bool _isDepthChange;
 
-        private string[] _gearElements = { "", "Circular Pitch", "Diametral Pitch", "Module Pitch", "Pressure Angle", "Whole Depth", "Addendum", "Dedendum",
+        private static string[] _gearElements = { "", "Circular Pitch", "Diametral Pitch", "Module Pitch", "Pressure Angle", "Whole Depth", "Addendum", "Dedendum",
                                             "Tooth Thickness", "Space Width", "Space At Top", "Tooth Land", "Tool Point Width", "Wire Over Addendum", "Wire Size", "Base Pitch"};
 
-        public string[] item = new string[16];
+        public string[] item = (string[])_gearElements.Clone();
 
         private int _previousDepthSystem = 1;
         private int _depthSystem = 1;
@@ -1413,7 +1413,7 @@ namespace NorreTro
             }
             else if (_wireSize > 0 && !_initialCalculation) //ENTER_CALCULATIONS tab
             {
-                //Do nothing
+                retValue = _wireSize; // the wire size entered is kept
             }
             else if (_wireSize > 0 && _initialCalculation)//RECALCULATION tabs (Hob, Shaper, Etc.)
             {
