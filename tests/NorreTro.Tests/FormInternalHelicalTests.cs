@@ -77,14 +77,16 @@ namespace NorreTro.Tests
                 // The dialog is modal: a timer fills it and presses OK once it is up, and closes
                 // any message box the window shows so a failure cannot hang the run.
                 var timer = new Timer { Interval = 100 };
+                bool filled = false;
                 timer.Tick += (s, e) =>
                 {
                     Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
-                    if (!(dialog is ExtSpurShaperExact))
+                    if (!(dialog is ExtSpurShaperExact) || filled)
                     {
                         dialog?.Close();
                         return;
                     }
+                    filled = true;
                     Field<TextBox>(dialog, "textBoxTeeth").Text = "20";
                     Field<TextBox>(dialog, "textBoxMajor").Text = "2.25";
                     Field<TextBox>(dialog, "textBoxMinor").Text = "1.8";
