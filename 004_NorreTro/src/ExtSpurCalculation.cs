@@ -3080,13 +3080,13 @@ namespace NorreTro
             double contact = 0;
             if (Metric == true)
             {
-                // The span table is fed r1 pressure angle and teeth, meaning the user entries, not
-                // derived values.
-                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : d[(int)ItemsEnum.CircularPitch] / 25.4 * Math.PI, r1[(int)ItemsEnum.PressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
+                // The span table is fed the working pressure angle and teeth (r1 loses them after a
+                // pitch change).
+                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : d[(int)ItemsEnum.CircularPitch] / 25.4 * Math.PI, d[(int)ItemsEnum.PressureAngle], d[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
             }
             else
             {
-                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : Math.PI / d[(int)ItemsEnum.DiametralPitch], r1[(int)ItemsEnum.PressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
+                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : Math.PI / d[(int)ItemsEnum.DiametralPitch], d[(int)ItemsEnum.PressureAngle], d[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
             }
             if (exportSelection == 1)
             {

@@ -1,0 +1,56 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NorreTro.Tests
+{
+    public class FormExternalSpurTests
+    {
+        private static object Field(Form form, string name)
+        {
+            return typeof(FormExternalSpur).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void DemoHobGearCalculatesThroughTheWindow()
+        {
+            using (var form = new FormExternalSpur { LicenseFlag = false })
+            {
+                form.Show();
+                var grid = (DataGridView)Field(form, "myDataGridViewItems");
+
+                // Demo mode fills and locks 30 teeth and DP 10; the user adds PA 20 and Hob.
+                Assert.Equal("30", grid[1, 4].Value);
+                Assert.True(grid.Rows[1].ReadOnly);
+                grid[1, 3].Value = "20";
+                ((ComboBox)Field(form, "comboBoxDepth")).SelectedIndex = 1;
+                typeof(FormExternalSpur).GetMethod("CalcButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                // Pitch diameter, base diameter, major, whole depth, addendum (items 6, 8, 10-12).
+                Assert.Equal(3.0, double.Parse((string)grid[1, 5].Value), 5);
+                Assert.Equal(2.8191, double.Parse((string)grid[1, 7].Value), 4);
+                Assert.Equal(3.2, double.Parse((string)grid[1, 9].Value), 5);
+                Assert.Equal(0.21571, double.Parse((string)grid[1, 10].Value), 5);
+                Assert.Equal(0.1, double.Parse((string)grid[1, 11].Value), 5);
+                Assert.NotEmpty(((DataGridView)Field(form, "dataGridViewMoreInfo")).Rows);
+
+                // After the first calculation the demo lock moves to base pitch and diameter.
+                Assert.False(grid.Rows[1].ReadOnly);
+                Assert.True(grid.Rows[7].ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void SpanSuggestionInTheTextExportSurvivesAPitchChange()
+        {
+            // The Combo Stub dialog re-enters the pitch (chg_calc), which clears the entered
+            // pressure angle in r1; the span of the 30-tooth DP 10 gear still uses 20°.
+            var calc = new ExtSpurCalculation { Dep_sys = 1 };
+            calc.r1[2] = 10; calc.r1[4] = 20; calc.r1[5] = 30;
+            calc.entrcalc();
+            calc.d[2] = 10;
+            calc.chg_calc(2);
+            Assert.StartsWith("Span of 4 teeth measures 1.07526 ", calc.Export(1).Find(l => l.StartsWith("Span")));
+        }
+    }
+}
