@@ -16,8 +16,6 @@ namespace NorreTro
         #region Class Scope Declares
         private bool initialDataEntry;
 
-        private List<KeyValuePair<int, string>> errorList = new List<KeyValuePair<int, string>>();
-
         public bool LicenseFlag { get; set; }
 
         ExtSpurCalculation extSpurCalc = new ExtSpurCalculation();
@@ -97,7 +95,7 @@ namespace NorreTro
             {
                 // The error list is rebuilt on every display. Its messages replace the Difference
                 // text of the matching item, and a later entry for the same item wins.
-                errorList = extSpurCalc.Validate();
+                List<KeyValuePair<int, string>> errorList = extSpurCalc.Validate();
 
                 int i = 1;
                 foreach (DataGridViewRow row in myDataGridViewItems.Rows)
