@@ -22,7 +22,7 @@ namespace NorreTro
         #region Class Properties
 
         private string _executionDirectory = string.Empty;
-        private string _customerFile = "GCPCustomers.txt";
+        private string _customerFile = Constant.CustomerListFile;
         private List<string> _currentCustomerIds = new List<string>();
 
         public string ExecutionDirectory
@@ -68,7 +68,7 @@ namespace NorreTro
 
         private DataTable _customerListDT;
         private DataTable _allLicenseSeats_DT;
-        string _customerLicenseSeatFile = "GCPLicenseSeats.txt";
+        string _customerLicenseSeatFile = Constant.LicenseSeatsFile;
 
         public string ExceptionMessage { get; set; }
         #endregion

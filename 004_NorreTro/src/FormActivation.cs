@@ -818,9 +818,7 @@ namespace NorreTro
             this.textBoxCompanyName.Text = lines[3];                          // line 3 - customer company name
             this.textBoxAddress.Text = lines[4];                              // line 4 - customer address
             this.textBoxCity.Text = lines[5];                                 // line 5 - customer city
-            // FindString returns -1 when no item starts with the text, and setting SelectedIndex
-            // to -1 leaves no state selected.
-            this.comboBoxState.SelectedIndex = this.comboBoxState.FindString(lines[6]);   // line 6 - customer state
+            this.comboBoxState.SelectedValue = lines[6];                      // line 6 - customer state
             this.textBoxZipCode.Text = lines[7];                              // line 7 - customer zip code
             this.textBoxCountry.Text = lines[8];                              // line 8 - customer country
             //Client values 

@@ -277,7 +277,6 @@ namespace NorreTro
 		/// </summary>
 		private void DataGridCustomers_Format()
 		{
-			dataGridViewCustomers.AutoGenerateColumns = false;
 			dataGridViewCustomers.Columns[0].Visible = true;
 			dataGridViewCustomers.Columns[0].Width = 65;
 			dataGridViewCustomers.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -720,7 +719,7 @@ namespace NorreTro
 			textBoxCompanyName.Text = currentRow.Cells[1].Value.ToString();
 			textBoxAddress.Text = currentRow.Cells[2].Value.ToString();
 			textBoxCity.Text = currentRow.Cells[3].Value.ToString();
-			comboBoxState.SelectedIndex = comboBoxState.FindString(currentRow.Cells[4].Value.ToString());
+			comboBoxState.SelectedValue = currentRow.Cells[4].Value.ToString();
 			textBoxZipCode.Text = currentRow.Cells[5].Value.ToString();
 			textBoxCountry.Text = currentRow.Cells[6].Value.ToString();
 			textBoxContactName.Text = currentRow.Cells[7].Value.ToString();
@@ -1064,7 +1063,7 @@ namespace NorreTro
 			textBoxCompanyName.Text = array[3].Replace("|", ",");
 			textBoxAddress.Text = array[4].Replace("|", ",");
 			textBoxCity.Text = array[5].Replace("|", ",");
-			comboBoxState.SelectedIndex = comboBoxState.FindString(array[6]);
+			comboBoxState.SelectedValue = array[6];
 			textBoxZipCode.Text = array[7].Replace("|", ",");
 			textBoxCountry.Text = array[8].Replace("|", ",");
 			// A new customer starts with zero seats.
@@ -1108,7 +1107,7 @@ namespace NorreTro
 			bool result = false;
 			string config = "The license file...\n\n'$COMPUTERID$.lic$'\n\n for return to...\n\n'$COMPANY_NAME$'\n\nwas created successfully!\n\n";
 			FormLicense formLicense = new FormLicense();
-			formLicense.LicenseCount = LicenseSeatCount;
+			formLicense.LicenseSeatCount = listViewLicenseSeats.Items.Count;
 			formLicense.Action = "ADD";
 			formLicense.LicenseLines = license;
 			formLicense.StartPosition = FormStartPosition.CenterParent;
