@@ -18,7 +18,7 @@ namespace NorreTro
       public int UserSelection
       {
          get;
-         set;
+         private set;
       }
 
       private void buttonOK_Click(object sender, EventArgs e)
