@@ -251,6 +251,7 @@ namespace NorreTro
             minor3 = 0;
             ded3 = 0;
             base_tooth = 0;
+            tip_rad = 0;
             if (metric)
             {
                 // This is the fine-pitch root clearance: 0.002 in, or 0.0508 mm (0.002 × 25.4).
@@ -513,7 +514,11 @@ namespace NorreTro
             {
                 fine = 0.002;
             }
-
+            // shap_dat is rebuilt from the converted ShaperData in the new unit.
+            if (dep_sys == (int)DepthEnum.ShaperExact)
+            {
+                ChangeDepth();
+            }
         }
 
         /// <summary>
