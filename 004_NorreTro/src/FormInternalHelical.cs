@@ -429,6 +429,7 @@ namespace NorreTro
                 buttonCalc.Enabled = initialDataEntry;
                 comboBoxExport.Enabled = !initialDataEntry;
                 comboBoxExport.SelectedIndex = 0;
+                LicenseCheck();
             }
             catch (Exception err)
             {

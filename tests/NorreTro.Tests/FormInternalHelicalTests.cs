@@ -48,6 +48,8 @@ namespace NorreTro.Tests
                     Assert.Equal(expected[1], grid.Rows[int.Parse(expected[0])].Cells["Standard"].Value);
                 }
                 Assert.Equal("Ball Contact", Field<DataGridView>(form, "dataGridViewMoreInfo").Rows[0].Cells[0].Value);
+                // Demo mode: after the first calculation base pitch and base diameter lock.
+                Assert.True(grid.Rows[5].ReadOnly && grid.Rows[6].ReadOnly);
             }
         }
 
