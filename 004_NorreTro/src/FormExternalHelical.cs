@@ -666,6 +666,13 @@ namespace NorreTro
                 return false;
             }
 
+            // Demo mode: the locked pitch cell keeps its value.
+            if (myDataGridViewNormal.Rows[pitchItem - 19].ReadOnly && entryForm.FirstPitch.ToString("0.#####") != Convert.ToString(myDataGridViewNormal.Rows[pitchItem - 19].Cells["GivenNormal"].Value))
+            {
+                MessageBox.Show("You may not change " + extHelCalc.item[pitchItem], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
             extHelCalc.Dep_sys = depthPicked;
             extHelCalc.d[pitchItem] = entryForm.FirstPitch;
             extHelCalc.r1[pitchItem] = entryForm.FirstPitch;

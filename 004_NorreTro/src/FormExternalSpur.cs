@@ -522,6 +522,13 @@ namespace NorreTro
                 return false;
             }
 
+            // Demo mode: the locked pitch cell keeps its value.
+            if (myDataGridViewItems.Rows[pitchItem - 1].ReadOnly && entryForm.FirstPitch.ToString("0.#####") != Convert.ToString(myDataGridViewItems.Rows[pitchItem - 1].Cells["Given"].Value))
+            {
+                MessageBox.Show("You may not change " + extSpurCalc.item[pitchItem], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
             extSpurCalc.Dep_sys = depthPicked;
             extSpurCalc.d[pitchItem] = entryForm.FirstPitch;
             extSpurCalc.r1[pitchItem] = entryForm.FirstPitch;

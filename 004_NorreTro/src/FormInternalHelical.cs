@@ -990,6 +990,14 @@ namespace NorreTro
                 return false;
             }
 
+            // Demo mode: the locked pitch cell keeps its value.
+            int pitchRow = intHelCalc.Metric ? 2 : 1;
+            if (myDataGridViewNormal.Rows[pitchRow].ReadOnly && entryForm.FirstPitch.ToString("0.#####") != Convert.ToString(myDataGridViewNormal.Rows[pitchRow].Cells["GivenNormal"].Value))
+            {
+                MessageBox.Show("You may not change " + intHelCalc.item[pitchRow + 19], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
             intHelCalc.Dep_sys = depthPicked;
 
             if (intHelCalc.Metric)

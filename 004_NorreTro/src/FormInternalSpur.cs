@@ -519,6 +519,13 @@ namespace NorreTro
                 return false;
             }
 
+            // Demo mode: the locked pitch cell keeps its value.
+            if (myDataGridViewItems.Rows[pitchItem - 1].ReadOnly && entryForm.FirstPitch.ToString("0.#####") != Convert.ToString(myDataGridViewItems.Rows[pitchItem - 1].Cells["Given"].Value))
+            {
+                MessageBox.Show("You may not change " + intSpurCalc.item[pitchItem], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
             intSpurCalc.Dep_sys = depthPicked;
             intSpurCalc.d[pitchItem] = entryForm.FirstPitch;
             intSpurCalc.r1[pitchItem] = entryForm.FirstPitch;

@@ -108,6 +108,35 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void DemoComboStubCannotReplaceTheLockedPitch()
+        {
+            using (var form = new FormInternalHelical { LicenseFlag = false })
+            {
+                form.Show();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                    if (dialog is ComboStubForm)
+                    {
+                        Field<TextBox>(dialog, "textBoxFirstPitch").Text = "4";
+                        Field<TextBox>(dialog, "textBoxOverPitch").Text = "5";
+                        Field<Button>(dialog, "buttonOK").PerformClick();
+                    }
+                    else
+                    {
+                        dialog?.Close();
+                    }
+                };
+                timer.Start();
+                Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = 6;
+                timer.Stop();
+
+                Assert.Equal("10", Field<DataGridView>(form, "myDataGridViewNormal").Rows[1].Cells["GivenNormal"].Value);
+            }
+        }
+
+        [Fact]
         public void ComboStubRefusesANonNumericOverPitchAndStaysOpen()
         {
             using (var dialog = new ComboStubForm(false, 10, true, "Combo Stub"))
