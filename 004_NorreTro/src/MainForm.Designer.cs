@@ -449,7 +449,6 @@ namespace NorreTro
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.BackgroundImage = global::NorreTro.Properties.Resources.Background_gcp4;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
