@@ -146,13 +146,13 @@ namespace NorreTro
 			if ( dep_sys != 4 ) {
 				// The standard throat is the gear pitch diameter plus one addendum of 1/DP on each
 				// side. Example: DP 4 and gear pitch diameter 10 give 2/4 + 10 = 10.5.
-				r[11] = 1 / d[2] * 2 + d[9];
+				r[11] = 1 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 				NoChangeThroatStd = r[11];
 			}
 			if ( dep_sys == 4 ) {
 				// Depth system 4 uses an addendum of 0.8/DP. Example: DP 4 and gear pitch diameter
 				// 10 give 1.6/4 + 10 = 10.4.
-				r[11] = 0.8 / d[2] * 2 + d[9];
+				r[11] = 0.8 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 				NoChangeThroatStd = r[11];
 				r3[11] = r[11];
 			}
@@ -203,11 +203,11 @@ namespace NorreTro
 				d[11] = r1[11];
 				ThroatDiameter = r1[11];
 				if ( dep_sys != 4 ) {
-					r[11] = 1 / d[2] * 2 + d[9];
+					r[11] = 1 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 					NoChangeThroatStd = r[11];
 				}
 				if ( dep_sys == 4 ) {
-					r[11] = 0.8 / d[2] * 2 + d[9];
+					r[11] = 0.8 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 					NoChangeThroatStd = r[11];
 					r3[11] = r[11];
 				}
@@ -328,11 +328,11 @@ namespace NorreTro
 				// between reassign d[22].
 				double tempBallLatch = d[22];
 				if ( dep_sys != 4 ) {
-					r[11] = 1 / d[2] * 2 + d[9];
+					r[11] = 1 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 					NoChangeThroatStd = r[11];
 				}
 				if ( dep_sys == 4 ) {
-					r[11] = 0.8 / d[2] * 2 + d[9];
+					r[11] = 0.8 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 					NoChangeThroatStd = r[11];
 					r3[11] = r[11];
 				}
@@ -396,11 +396,11 @@ namespace NorreTro
 				// third-column throat then drops below the standard throat by SumDiffInAxialTT.
 				if ( r1[20] <= r[20] ) {
 					if ( dep_sys != 4 ) {
-						r[11] = 1 / d[2] * 2 + d[9];
+						r[11] = 1 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 						NoChangeThroatStd = r[11];
 					}
 					if ( dep_sys == 4 ) {
-						r[11] = 0.8 / d[2] * 2 + d[9];
+						r[11] = 0.8 / d[2] * 2 * ( metric ? 25.4 : 1 ) + d[9];
 						NoChangeThroatStd = r[11];
 						r3[11] = r[11];
 					}
@@ -1706,6 +1706,7 @@ namespace NorreTro
 				r[4] = GearMath.Cosine( d[14] ) * d[1];
 				r[5] = Math.PI / r[4];
 				d[5] = Math.PI / d[4];
+				if ( Metric ) { r[5] *= 25.4; d[5] *= 25.4; }
 				TransversePressureAngle = GearMath.arctand( GearMath.Tangent( d[7] ) / GearMath.Cosine( d[14] ) );
 				if ( !Metric ) {
 					r2[4] = Math.PI / r2[5];

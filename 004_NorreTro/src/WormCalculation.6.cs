@@ -1272,8 +1272,9 @@ namespace NorreTro
                     if (UserDataEntryCTTentry < 1 && Metric) { UserDataEntryCTTentry *= 25.4; }
                     if (tempDisplayResultsCTT < 1 && Metric) { tempDisplayResultsCTT *= 25.4; }
                     tempDisplayResultsCTTentry = UserDataEntryCTTentry;
-                    // With d[2] = 8 and d[16] = 2.0, d[17] = 2.0 / 8 + 2.0 = 2.25.
-                    d[17] = 2.0 / d[2] + d[16];
+                    // With d[2] = 8 and d[16] = 2.0, d[17] = 2.0 / 8 + 2.0 = 2.25 (the addendum in mm
+                    // when metric).
+                    d[17] = 2.0 / d[2] * ( Metric ? 25.4 : 1 ) + d[16];
                     CTTentry = tempDisplayResultsCTTentry;
                     CTT = tempDisplayResultsCTT;
                     if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 3.2; }

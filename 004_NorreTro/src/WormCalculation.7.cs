@@ -623,7 +623,7 @@ namespace NorreTro
 
                 if ((metric == true))
                 {
-                    r2[2] = r2[2];
+                    r2[2] = r2[2] * 25.4;
                 }
                 r2[3] = 25.4 / r2[2];
 

@@ -435,6 +435,14 @@ namespace NorreTro
 						r3[i] = r3[i] * mult;
 					}
 				}
+				// The circular pitches sit below the loop range, as in the branch above.
+				foreach (int i in new[] { (int)ItemsEnum.AxialCircularPitch, (int)ItemsEnum.NormalCircularPitch })
+				{
+					d[i] = d[i] * mult;
+					r1[i] = r1[i] * mult;
+					r[i] = r[i] * mult;
+					r2[i] = r2[i] * mult;
+				}
 
 				metric = !metric;
 			}

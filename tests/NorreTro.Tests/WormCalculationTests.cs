@@ -81,6 +81,30 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void MetricCentreDistanceChangeKeepsInchPitchesAndMillimetres()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob, metric: true);
+            worm.r1[(int)E.CenterDistance] = 6.1 * 25.4;
+            worm.Item_chg = (int)E.CenterDistance;
+            worm.UserDataEntries();
+            worm.chg_calc((int)E.CenterDistance);
+            Assert.Equal(Math.Sqrt(17), worm.d[(int)E.NormalDP], 5);
+            Assert.Equal(2.5 * 25.4, worm.d[(int)E.MajorDiameterWorm], 4);
+            Assert.Equal(25.4 * 10.2 / 40, worm.r2[(int)E.AxialMod], 4);
+            Assert.Equal(19.717, worm.r2[(int)E.NormalCP], 3);
+            Assert.Equal(10.5 * 25.4, worm.r2[(int)E.ThroatDiameterGear], 4);
+        }
+
+        [Fact]
+        public void ConvertAgmaStubScalesCircularPitches()
+        {
+            var worm = Calculate(Constant.WormDepth.AGMAStub);
+            worm.Convert();
+            Assert.Equal(Math.PI / 4 * 25.4, worm.d[(int)E.AxialCP], 4);
+            Assert.Equal(Math.PI / Math.Sqrt(17) * 25.4, worm.r[(int)E.NormalCP], 4);
+        }
+
+        [Fact]
         public void ConvertToMetricAndBack()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
