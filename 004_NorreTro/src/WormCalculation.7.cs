@@ -960,11 +960,12 @@ namespace NorreTro
         {
 
 
-            // The saved throat values are restored only in metric mode and only after initial
-            // entry. In every other case this method changes nothing.
+            // The saved throat values are restored only in metric mode, only after initial
+            // entry and only once one was saved (nothing in this class saves tempDA). In every
+            // other case this method changes nothing.
             if (Metric == true)
             {
-                if (!initialDataEntry)
+                if (!initialDataEntry && tempDA > 0)
                 {
                     d[11] = tempDA;
                     d2[11] = tempDE;
@@ -1042,7 +1043,7 @@ namespace NorreTro
                     if (d[2] > 0)
                     {
                         // Example: d[2] = 4 gives r[12] = 2.1571/4 = 0.5393.
-                        r[12] = 2.1571 / d[2];
+                        r[12] = 2.1571 * d[1] / Math.PI;
                     }
                     for (int i = 1; i < 23; i++)
                     {
@@ -1051,13 +1052,13 @@ namespace NorreTro
                     if (d[2] > 0 && d[9] > 0)
                     {
                         // Example: d[2] = 4 and d[9] = 2 give r[11] = 0.5 + 2 = 2.5.
-                        r[11] = (1 / d[2]) * 2 + d[9];
+                        r[11] = (d[1] / Math.PI) * 2 + d[9];
                     }
 
                     if(d[11] != r[11] || d[18] != r[18])
                     {
-                        r2[11] = ((1 / d[2]) * 2) + d2[9];
-                        r3[11] = (((1 / d[2]) * 2) + r2[9]);
+                        r2[11] = ((d[1] / Math.PI) * 2) + d2[9];
+                        r3[11] = (((d[1] / Math.PI) * 2) + r2[9]);
                     }
                     else
                     {
@@ -1067,7 +1068,7 @@ namespace NorreTro
                         }
                     }
                     // r3[11] is always recomputed from r[9], whatever the branch above did.
-                    r3[11] = (((1 / d[2]) * 2) + r[9]);
+                    r3[11] = (((d[1] / Math.PI) * 2) + r[9]);
                     ChangeDepthThroat = r3[11];
 
                     r[20] = d[20];
@@ -1082,16 +1083,18 @@ namespace NorreTro
                     if (d[2] > 0)
                     {
                         // Example: d[2] = 4 gives r[12] = 0.5625.
-                        r[12] = 2.25 / d[2];
+                        r[12] = 2.25 * d[1] / Math.PI;
                     }
+                    // The third-column gear pitch diameter at the centre distance, as in thirdcol.
+                    r2[9] = (2 * d[18]) - d[16];
                     if (d[2] > 0 && r2[9] > 0)
                     {
-                        r[11] = ((1 / d[2]) * 2) + d[9];
+                        r[11] = ((d[1] / Math.PI) * 2) + d[9];
                     }
 
                     if (d[11] != r[11] || d[18] != r[18])
                     {
-                        r2[11] = ((1 / d[2]) * 2) + r2[9];
+                        r2[11] = ((d[1] / Math.PI) * 2) + r2[9];
                     }
                     else
                     {
@@ -1100,7 +1103,7 @@ namespace NorreTro
                             r2[i] = 0;
                         }
                     }
-                    r3[11] = (((1 / d[2]) * 2) + r[9]);
+                    r3[11] = (((d[1] / Math.PI) * 2) + r[9]);
                     ChangeDepthThroat = r3[11];
 
                     SubMath();
@@ -1126,16 +1129,17 @@ namespace NorreTro
                     if (d[2] > 0)
                     {
                         // Example: d[2] = 4 gives r[12] = 2.335/4 = 0.58375.
-                        r[12] = 2.335 / d[2];
+                        r[12] = 2.335 * d[1] / Math.PI;
                     }
                     if (d[2] > 0 && r2[9] > 0)
                     {
                         r[11] = (1 / r[2]) * 1.6 + r[9];
                     }
+                    r2[9] = (2 * d[18]) - d[16];
 
                     if (d[11] != r[11] || d[18] != r[18])
                     {
-                        r2[11] = ((1 / d[2]) * 2) + r2[9];
+                        r2[11] = ((d[1] / Math.PI) * 2) + r2[9];
                     }
                     else
                     {
@@ -1144,7 +1148,7 @@ namespace NorreTro
                             r2[i] = 0;
                         }
                     }
-                    r3[11] = (((1 / d[2]) * 2) + r[9]);
+                    r3[11] = (((d[1] / Math.PI) * 2) + r[9]);
 
                     if (initialDataEntry == true)
                     {
@@ -1176,11 +1180,7 @@ namespace NorreTro
                 case 4:
 
                     ConvertThroatNonTransverse();
-                    // Example: r2[1] = 0.25 gives r2[12] = 0.2/pi = 0.0637.
-                    r2[12] = (0.8 * r2[1]) / Math.PI;
-                    r2[13] = (d[1]) / Math.PI;
-                    r2[9] = r[6] - (2 * r[13]);
-                    r2[10] = r[6] + (2 * r[12]);
+                    r2[9] = (2 * d[18]) - d[16];
 
                     if (d[18] != r[18] || d[16] != r[16])
                     {
@@ -1201,21 +1201,21 @@ namespace NorreTro
                     }
                     if (d[2] > 0 && r2[9] > 0)
                     {
-                        // Example: d[2] = 4 and r2[9] = 2 give r[11] = 0.4 + 2 = 2.4.
-                        r[11] = ((0.8 / d[2]) * 2) + r2[9];
+                        // Example: d[2] = 4 and d[9] = 2 give r[11] = 0.4 + 2 = 2.4.
+                        r[11] = ((0.8 * d[1] / Math.PI) * 2) + d[9];
 
                     }
                     if (d[2] > 0)
                     {
                         // Example: d[2] = 4 gives r[12] = 1.8/4 = 0.45.
-                        r[12] = 1.8 / d[2];
+                        r[12] = 1.8 * d[1] / Math.PI;
 
 
                     }
 
                     if (d[11] != r[11] || d[18] != r[18])
                     {
-                        r2[11] = ((0.8 / d[2]) * 2) + r2[9];
+                        r2[11] = ((0.8 * d[1] / Math.PI) * 2) + r2[9];
                     }
                     else
                     {
@@ -1224,7 +1224,7 @@ namespace NorreTro
                             r2[i] = 0;
                         }
                     }
-                    r3[11] = (((0.8 / d[2]) * 2) + r[9]);
+                    r3[11] = (((0.8 * d[1] / Math.PI) * 2) + r[9]);
                     ChangeDepthThroat = r3[11];
                     if (!initialDataEntry)
                     {
@@ -1246,7 +1246,7 @@ namespace NorreTro
                 case 5:
                     if (d[11] != r[11] || d[18] != r[18])
                     {
-                        r2[11] = ((1 / d[2]) * 2) + r2[9];
+                        r2[11] = ((d[1] / Math.PI) * 2) + r2[9];
                         
                     }
                     ChangeDepthThroat = r[11];
@@ -1265,26 +1265,26 @@ namespace NorreTro
             switch (dep_sysEntry)
             {
                 case 1:
-                    d[12] = 2.1571 / d[2];
-                    r1[12] = 2.1571 / d[2];
+                    d[12] = 2.1571 * d[1] / Math.PI;
+                    r1[12] = 2.1571 * d[1] / Math.PI;
                     break;
                 case 2:
-                    d[12] = 2.25 / d[2];
-                    r1[12] = 2.25 / d[2];
+                    d[12] = 2.25 * d[1] / Math.PI;
+                    r1[12] = 2.25 * d[1] / Math.PI;
 
                     break;
 
                 case 3:
 
 
-                    d[12] = 2.335 / d[2];
-                    r1[12] = 2.335 / d[2];
+                    d[12] = 2.335 * d[1] / Math.PI;
+                    r1[12] = 2.335 * d[1] / Math.PI;
 
                     break;
                 case 4:
 
-                    d[12] = 1.8 / d[2];
-                    r1[12] = 1.8 / d[2];
+                    d[12] = 1.8 * d[1] / Math.PI;
+                    r1[12] = 1.8 * d[1] / Math.PI;
 
                     break;
 

@@ -105,6 +105,36 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void DepthChangeThirdColumnThroatStandsOnGearPitchDiameter()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob);
+            worm.r1[(int)E.ThroatDiameterGear] = 10.4;
+            worm.Item_chg = (int)E.ThroatDiameterGear;
+            worm.UserDataEntries();
+            worm.chg_calc((int)E.ThroatDiameterGear);
+            worm.Dep_sys = (int)Constant.WormDepth.Shaper;
+            worm.ChangeDepth();
+            Assert.Equal(10.5, worm.r2[(int)E.ThroatDiameterGear], 5);
+            worm.Dep_sys = (int)Constant.WormDepth.AGMAStub;
+            worm.ChangeDepth();
+            Assert.Equal(10.4, worm.r2[(int)E.ThroatDiameterGear], 5);
+            Assert.Equal(0.0, worm.r2[(int)E.Lead]);
+        }
+
+        [Fact]
+        public void MetricDepthChangesKeepThroatAndMillimetreDepth()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob, metric: true);
+            worm.Dep_sys = (int)Constant.WormDepth.Shaper;
+            worm.ChangeDepth();
+            Assert.Equal(2.25 / 4 * 25.4, worm.r[(int)E.WholeDepth], 4);
+            worm.Dep_sys = (int)Constant.WormDepth.Hob;
+            worm.ChangeDepth();
+            Assert.Equal(10.5 * 25.4, worm.d[(int)E.ThroatDiameterGear], 4);
+            Assert.Equal(2.1571 / 4 * 25.4, worm.r[(int)E.WholeDepth], 4);
+        }
+
+        [Fact]
         public void ConvertToMetricAndBack()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
