@@ -604,10 +604,14 @@ namespace NorreTro
                     r3[i] = r2[i];
                 }
             } 
+            // Entries 1 to 16 are cleared before the tolerance check, so a centre distance back at
+            // the standard leaves no third column.
+            for (int i = 1; i <= 16; i++)
+            {
+                r2[i] = 0;
+            }
 
-
-            // If r[9] already matches 2*d[18] - d[16] within the tolerance, the method returns and
-            // leaves r2 untouched.
+            // If r[9] already matches 2*d[18] - d[16] within the tolerance, the method returns.
             if (Math.Abs(r[9] - ((2 * d[18]) - d[16])) < tolerance)
             {
                 return;

@@ -67,7 +67,7 @@ namespace NorreTro.Tests
         }
 
         [Fact]
-        public void ChangedCentreDistanceGivesThirdColumnGear()
+        public void ChangedCentreDistanceGivesThirdColumnGearAndStandardClearsIt()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
             worm.r1[(int)E.CenterDistance] = 6.1;
@@ -78,6 +78,11 @@ namespace NorreTro.Tests
             Assert.Equal(6.0, worm.r[(int)E.CenterDistance], 5);
             Assert.Equal(10.2, worm.r2[(int)E.PitchDiameterGear], 5);
             Assert.Equal(40 / 10.2, worm.r2[(int)E.AxialDP], 5);
+            worm.r1[(int)E.CenterDistance] = 6.0;
+            worm.UserDataEntries();
+            worm.chg_calc((int)E.CenterDistance);
+            Assert.Equal(0.0, worm.r2[(int)E.PitchDiameterGear]);
+            Assert.Equal(0.0, worm.r2[(int)E.AxialDP]);
         }
 
         [Fact]
