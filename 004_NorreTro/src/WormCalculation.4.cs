@@ -118,10 +118,13 @@ namespace NorreTro
 				CenterDistance();
 			}
 			if ( item_chg == 18 || Item_chg == 20 ) {
-				UserEntryCenterDistance = r1[18];
+				UserEntryCenterDistance = d[18];
 				tempCenterDistance = UserEntryCenterDistance;
 				AGMAStandardCenterDistance = tempCenterDistance;
 				CenterDistance();
+			}
+			if ( r1[20] <= 0 ) {
+				r1[20] = d[20];
 			}
 			if ( dep_sys == 3 || dep_sys == 2 || dep_sys == 4 ) {
 				if ( dep_sys == 3 ) {
@@ -174,9 +177,6 @@ namespace NorreTro
 			d2[11] = d[11];
 			d2[20] = d[20];
 			boolClearGearScreen = false;
-			if ( r1[20] <= 0 ) {
-				r1[20] = d[20];
-			}
 			r1[21] = d[21];
 			r1[22] = d[22];
 			d[43] = r1[20];

@@ -140,6 +140,23 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void ToothThicknessAndCentreDistanceEditsKeepTheOther()
+        {
+            var hob = Calculate(Constant.WormDepth.Hob);
+            hob.r1[(int)E.AxialToothThickness] = 0.38;
+            hob.Item_chg = (int)E.AxialToothThickness;
+            hob.UserDataEntries();
+            hob.chg_calc((int)E.AxialToothThickness);
+            Assert.Equal(6.0, hob.d[(int)E.CenterDistance], 5);
+            var stub = Calculate(Constant.WormDepth.AGMAStub);
+            stub.r1[(int)E.CenterDistance] = 6.1;
+            stub.Item_chg = (int)E.CenterDistance;
+            stub.UserDataEntries();
+            stub.chg_calc((int)E.CenterDistance);
+            Assert.Equal(Math.PI / 8, stub.d[(int)E.AxialToothThickness], 5);
+        }
+
+        [Fact]
         public void ConvertToMetricAndBack()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
