@@ -26,6 +26,15 @@ namespace NorreTro.Tests
             return worm;
         }
 
+        /// <summary>A changed entry, as the worm window passes it on.</summary>
+        private static void Change(WormCalculation worm, E item, double value)
+        {
+            worm.r1[(int)item] = value;
+            worm.Item_chg = (int)item;
+            worm.UserDataEntries();
+            worm.chg_calc((int)item);
+        }
+
         [Fact]
         public void HobDerivesGearLeadRatioAndCentreDistance()
         {
@@ -70,17 +79,12 @@ namespace NorreTro.Tests
         public void ChangedCentreDistanceGivesThirdColumnGearAndStandardClearsIt()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
-            worm.r1[(int)E.CenterDistance] = 6.1;
-            worm.Item_chg = (int)E.CenterDistance;
-            worm.UserDataEntries();
-            worm.chg_calc((int)E.CenterDistance);
+            Change(worm, E.CenterDistance, 6.1);
             Assert.Equal(6.1, worm.d[(int)E.CenterDistance], 5);
             Assert.Equal(6.0, worm.r[(int)E.CenterDistance], 5);
             Assert.Equal(10.2, worm.r2[(int)E.PitchDiameterGear], 5);
             Assert.Equal(40 / 10.2, worm.r2[(int)E.AxialDP], 5);
-            worm.r1[(int)E.CenterDistance] = 6.0;
-            worm.UserDataEntries();
-            worm.chg_calc((int)E.CenterDistance);
+            Change(worm, E.CenterDistance, 6.0);
             Assert.Equal(0.0, worm.r2[(int)E.PitchDiameterGear]);
             Assert.Equal(0.0, worm.r2[(int)E.AxialDP]);
         }
@@ -89,10 +93,7 @@ namespace NorreTro.Tests
         public void MetricCentreDistanceChangeKeepsInchPitchesAndMillimetres()
         {
             var worm = Calculate(Constant.WormDepth.Hob, metric: true);
-            worm.r1[(int)E.CenterDistance] = 6.1 * 25.4;
-            worm.Item_chg = (int)E.CenterDistance;
-            worm.UserDataEntries();
-            worm.chg_calc((int)E.CenterDistance);
+            Change(worm, E.CenterDistance, 6.1 * 25.4);
             Assert.Equal(Math.Sqrt(17), worm.d[(int)E.NormalDP], 5);
             Assert.Equal(2.5 * 25.4, worm.d[(int)E.MajorDiameterWorm], 4);
             Assert.Equal(25.4 * 10.2 / 40, worm.r2[(int)E.AxialMod], 4);
@@ -113,10 +114,7 @@ namespace NorreTro.Tests
         public void DepthChangeThirdColumnThroatStandsOnGearPitchDiameter()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
-            worm.r1[(int)E.ThroatDiameterGear] = 10.4;
-            worm.Item_chg = (int)E.ThroatDiameterGear;
-            worm.UserDataEntries();
-            worm.chg_calc((int)E.ThroatDiameterGear);
+            Change(worm, E.ThroatDiameterGear, 10.4);
             worm.Dep_sys = (int)Constant.WormDepth.Shaper;
             worm.ChangeDepth();
             Assert.Equal(10.5, worm.r2[(int)E.ThroatDiameterGear], 5);
@@ -143,16 +141,10 @@ namespace NorreTro.Tests
         public void ToothThicknessAndCentreDistanceEditsKeepTheOther()
         {
             var hob = Calculate(Constant.WormDepth.Hob);
-            hob.r1[(int)E.AxialToothThickness] = 0.38;
-            hob.Item_chg = (int)E.AxialToothThickness;
-            hob.UserDataEntries();
-            hob.chg_calc((int)E.AxialToothThickness);
+            Change(hob, E.AxialToothThickness, 0.38);
             Assert.Equal(6.0, hob.d[(int)E.CenterDistance], 5);
             var stub = Calculate(Constant.WormDepth.AGMAStub);
-            stub.r1[(int)E.CenterDistance] = 6.1;
-            stub.Item_chg = (int)E.CenterDistance;
-            stub.UserDataEntries();
-            stub.chg_calc((int)E.CenterDistance);
+            Change(stub, E.CenterDistance, 6.1);
             Assert.Equal(Math.PI / 8, stub.d[(int)E.AxialToothThickness], 5);
         }
 
