@@ -26,6 +26,15 @@ namespace NorreTro.Tests
             return worm;
         }
 
+        /// <summary>A changed entry, as the worm window passes it on.</summary>
+        private static void Change(WormCalculation worm, E item, double value)
+        {
+            worm.r1[(int)item] = value;
+            worm.Item_chg = (int)item;
+            worm.UserDataEntries();
+            worm.chg_calc((int)item);
+        }
+
         [Fact]
         public void HobDerivesGearLeadRatioAndCentreDistance()
         {
@@ -67,17 +76,76 @@ namespace NorreTro.Tests
         }
 
         [Fact]
-        public void ChangedCentreDistanceGivesThirdColumnGear()
+        public void ChangedCentreDistanceGivesThirdColumnGearAndStandardClearsIt()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
-            worm.r1[(int)E.CenterDistance] = 6.1;
-            worm.Item_chg = (int)E.CenterDistance;
-            worm.UserDataEntries();
-            worm.chg_calc((int)E.CenterDistance);
+            Change(worm, E.CenterDistance, 6.1);
             Assert.Equal(6.1, worm.d[(int)E.CenterDistance], 5);
             Assert.Equal(6.0, worm.r[(int)E.CenterDistance], 5);
             Assert.Equal(10.2, worm.r2[(int)E.PitchDiameterGear], 5);
             Assert.Equal(40 / 10.2, worm.r2[(int)E.AxialDP], 5);
+            Change(worm, E.CenterDistance, 6.0);
+            Assert.Equal(0.0, worm.r2[(int)E.PitchDiameterGear]);
+            Assert.Equal(0.0, worm.r2[(int)E.AxialDP]);
+        }
+
+        [Fact]
+        public void MetricCentreDistanceChangeKeepsInchPitchesAndMillimetres()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob, metric: true);
+            Change(worm, E.CenterDistance, 6.1 * 25.4);
+            Assert.Equal(Math.Sqrt(17), worm.d[(int)E.NormalDP], 5);
+            Assert.Equal(2.5 * 25.4, worm.d[(int)E.MajorDiameterWorm], 4);
+            Assert.Equal(25.4 * 10.2 / 40, worm.r2[(int)E.AxialMod], 4);
+            Assert.Equal(19.717, worm.r2[(int)E.NormalCP], 3);
+            Assert.Equal(10.5 * 25.4, worm.r2[(int)E.ThroatDiameterGear], 4);
+        }
+
+        [Fact]
+        public void ConvertAgmaStubScalesCircularPitches()
+        {
+            var worm = Calculate(Constant.WormDepth.AGMAStub);
+            worm.Convert();
+            Assert.Equal(Math.PI / 4 * 25.4, worm.d[(int)E.AxialCP], 4);
+            Assert.Equal(Math.PI / Math.Sqrt(17) * 25.4, worm.r[(int)E.NormalCP], 4);
+        }
+
+        [Fact]
+        public void DepthChangeThirdColumnThroatStandsOnGearPitchDiameter()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob);
+            Change(worm, E.ThroatDiameterGear, 10.4);
+            worm.Dep_sys = (int)Constant.WormDepth.Shaper;
+            worm.ChangeDepth();
+            Assert.Equal(10.5, worm.r2[(int)E.ThroatDiameterGear], 5);
+            worm.Dep_sys = (int)Constant.WormDepth.AGMAStub;
+            worm.ChangeDepth();
+            Assert.Equal(10.4, worm.r2[(int)E.ThroatDiameterGear], 5);
+            Assert.Equal(0.0, worm.r2[(int)E.Lead]);
+        }
+
+        [Fact]
+        public void MetricDepthChangesKeepThroatAndMillimetreDepth()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob, metric: true);
+            worm.Dep_sys = (int)Constant.WormDepth.Shaper;
+            worm.ChangeDepth();
+            Assert.Equal(2.25 / 4 * 25.4, worm.r[(int)E.WholeDepth], 4);
+            worm.Dep_sys = (int)Constant.WormDepth.Hob;
+            worm.ChangeDepth();
+            Assert.Equal(10.5 * 25.4, worm.d[(int)E.ThroatDiameterGear], 4);
+            Assert.Equal(2.1571 / 4 * 25.4, worm.r[(int)E.WholeDepth], 4);
+        }
+
+        [Fact]
+        public void ToothThicknessAndCentreDistanceEditsKeepTheOther()
+        {
+            var hob = Calculate(Constant.WormDepth.Hob);
+            Change(hob, E.AxialToothThickness, 0.38);
+            Assert.Equal(6.0, hob.d[(int)E.CenterDistance], 5);
+            var stub = Calculate(Constant.WormDepth.AGMAStub);
+            Change(stub, E.CenterDistance, 6.1);
+            Assert.Equal(Math.PI / 8, stub.d[(int)E.AxialToothThickness], 5);
         }
 
         [Fact]
