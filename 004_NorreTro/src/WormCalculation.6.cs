@@ -115,21 +115,21 @@ namespace NorreTro
                     if (!Metric && r[20] > 1) { r[20] /= 25.4; }
                     if (!Metric && CTTentry > 1) { CTTentry /= 25.4; }
                     // With boolMetricAGMA the thicknesses come from d[20] and r[20], and the base
-                    // is fixed. It is 3.2 in (81.28 mm, that is 3.2 × 25.4) outside system 4, and
-                    // 3.16 in (80.264 mm, that is 3.16 × 25.4) in system 4.
+                    // is the standard throat: r[9] plus twice the addendum, 1/DP outside system 4
+                    // and 0.8/DP in system 4 (× 25.4 in metric).
                     if (boolMetricAGMA)
                     {
                         CTTentry = d[20];
                         CTT = r[20];
                         if (dep_sys != 4)
                         {
-                            NoChangeThroatStd = 3.2;
-                            if (Metric) { NoChangeThroatStd = 81.28; }
+                            NoChangeThroatStd = 1 / r[2] * 2 + r[9];
+                            if (Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         }
                         else if (dep_sys == 4)
                         {
-                            NoChangeThroatStd = 3.16;
-                            if (Metric) { NoChangeThroatStd = 80.264; }
+                            NoChangeThroatStd = 0.8 / r[2] * 2 + r[9];
+                            if (Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
                             // A positive AGMActt replaces the system 4 standard thickness. A zero
                             // or negative one leaves it in place.
                             if (AGMActt > 0) { CTT = AGMActt; d[20] = AGMActt; }
@@ -314,15 +314,15 @@ namespace NorreTro
                                     }
                                     double temp2 = AxialDiff + SumCenterDistance + SumThroat;
                                     SumDiffInAxialTT = temp2;
-                                    // dep_sys picks the base. System 4 gets 3.16 in or 80.264 mm.
-                                    // System 5 gets Addendum * 2 + r[9] in either unit. Any other
-                                    // value gets 3.2 in or 81.28 mm. The same selection recurs
+                                    // dep_sys picks the base, the standard throat r[9] plus twice
+                                    // the addendum: 0.8/DP in system 4, Addendum in system 5, 1/DP
+                                    // otherwise (× 25.4 in metric). The same selection recurs
                                     // throughout, but some copies have no system 5 case, and there
-                                    // system 5 gets 3.2 or 81.28.
-                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                                    // system 5 gets the 1/DP throat.
+                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     NonStdCD = NoChangeThroatStd + SumDiffInAxialTT;
@@ -355,10 +355,10 @@ namespace NorreTro
                                     }
                                     double temp2 = AxialDiff + SumCenterDistance + SumThroat;
                                     SumDiffInAxialTT = temp2;
-                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     NonStdCD = NoChangeThroatStd - SumDiffInAxialTT;
@@ -394,10 +394,10 @@ namespace NorreTro
                             }
                             double temp1 = AxialDiff + SumThroat;
                             SumDiffInAxialTT = temp1;
-                            if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                            if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                            if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                            if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                            if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                            if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                            if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                            if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                             if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                             if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                             // General result: the base minus the combined offset. For example, 3.2
@@ -430,10 +430,10 @@ namespace NorreTro
                         if (dep_sys == 3 && System.Math.Round(CTTentry, 5) == System.Math.Round(CTT, 5) && !Metric ||
                             dep_sys == 3 && System.Math.Round(CTTentry, 4) == System.Math.Round(CTT, 4) && Metric)
                         {
-                            if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                            if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                            if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                            if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                            if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                            if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                            if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                            if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                             if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                             if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                             // Equal-thickness result: the base plus twice the
@@ -524,10 +524,10 @@ namespace NorreTro
                                 }
                                 else
                                 {
-                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                     // Throughout the method, inch values are compared at 5
@@ -551,10 +551,10 @@ namespace NorreTro
                             else if ((dep_sys == 3 && System.Math.Round(CTTentry, 5) == System.Math.Round(CTT, 5) && !Metric) ||
                             (dep_sys == 3 && System.Math.Round(CTTentry, 4) == System.Math.Round(CTT, 4) && Metric))
                             {
-                                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                 if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                                 double FillSpecialCenter = (d[18] - r[18]) * 2;
@@ -659,22 +659,22 @@ namespace NorreTro
                         }
                         if (dep_sys != 4 && !Metric)
                         {
-                            r[11] = 3.2;
+                            r[11] = 1 / r[2] * 2 + r[9];
                             NoChangeThroatStd = r[11];
                         }
                         else if (dep_sys == 4 && !Metric) 
                         { 
-                            r[11] = 3.16;
+                            r[11] = 0.8 / r[2] * 2 + r[9];
                             NoChangeThroatStd = r[11];
                         }
                         if (dep_sys != 4 && Metric)
                         {
-                            r[11] = 81.28;
+                            r[11] = 1 / r[2] * 25.4 * 2 + r[9];
                             NoChangeThroatStd = r[11];
                         }
                         else if (dep_sys == 4 && Metric)
                         {
-                            r[11] = 80.264;
+                            r[11] = 0.8 / r[2] * 25.4 * 2 + r[9];
                             NoChangeThroatStd = r[11];
                         }
                         if (r1[18] != r[18]) 
@@ -781,7 +781,7 @@ namespace NorreTro
                         MetricNonStdCD = 0;
                     }
                     // Moving out of system 4: the gap comes straight from d[20] and r[20], and the
-                    // base is 3.2 in or 81.28 mm whatever the new system. Inch mode takes the sign
+                    // base is the 1/DP standard throat whatever the new system. Inch mode takes the sign
                     // from CTTentry against CTT, metric from d[20] against r[20].
                     if (dep_sysEntry == 4 && dep_sysEntry != dep_sys)
                     {
@@ -838,30 +838,30 @@ namespace NorreTro
                         {
                             if (CTTentry > CTT)
                             {
-                                NonStdCD = 3.2 + AxialDiff;
+                                NonStdCD = 1 / r[2] * 2 + r[9] + AxialDiff;
                             }
                             else if (CTT > CTTentry)
                             {
-                                NonStdCD = 3.2 - AxialDiff;
+                                NonStdCD = 1 / r[2] * 2 + r[9] - AxialDiff;
                             }
                             else if (CTT == CTTentry)
                             {
-                                NonStdCD = 3.2 + AxialDiff;
+                                NonStdCD = 1 / r[2] * 2 + r[9] + AxialDiff;
                             }
                         }
                         else if (Metric)
                         {
                             if (d[20] > r[20])
                             {
-                                NonStdCD = 81.28 + AxialDiff;
+                                NonStdCD = 1 / r[2] * 25.4 * 2 + r[9] + AxialDiff;
                             }
                             else if (r[20] > d[20])
                             {
-                                NonStdCD = 81.28 - AxialDiff;
+                                NonStdCD = 1 / r[2] * 25.4 * 2 + r[9] - AxialDiff;
                             }
                             else if (r[20] == d[20])
                             {
-                                NonStdCD = 81.28 + AxialDiff;
+                                NonStdCD = 1 / r[2] * 25.4 * 2 + r[9] + AxialDiff;
                             }
                         }
                     }
@@ -881,10 +881,10 @@ namespace NorreTro
                         }
                         AxialDiff = Difference / GearMath.Tangent(TransversePressureAngle);
                         if (d[18] != r[18]) { SumCenterDistance = ((d[18] - r[18]) * 2); }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         double temp1 = AxialDiff + SumCenterDistance;
@@ -993,10 +993,10 @@ namespace NorreTro
                         { 
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance + AxialDiff;
@@ -1023,10 +1023,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance + AxialDiff;
@@ -1061,10 +1061,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance - AxialDiff;
                     }
                     else if (System.Math.Round(CTTentry, 5) < System.Math.Round(CTT, 5) && boolButtonCalc && !Metric ||
@@ -1096,10 +1096,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance - AxialDiff;
@@ -1135,10 +1135,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance + AxialDiff;
@@ -1169,10 +1169,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance + AxialDiff;
@@ -1215,10 +1215,10 @@ namespace NorreTro
                         {
                             SumCenterDistance = ((r[18] - d[18]) * 2);
                         }
-                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                        if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                         NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenterOne;
@@ -1236,8 +1236,8 @@ namespace NorreTro
                         tempDisplayResultsCTTentry = UserDataEntryCTTentry;
                         CTTentry = tempDisplayResultsCTTentry;
                         CTT = tempDisplayResultsCTT;
-                        if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 3.2; }
-                        if (dep_sys != 4 && Metric) { NoChangeThroatStd = 81.28; }
+                        if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                        if (dep_sys != 4 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                         if (CTTentry > CTT)
                         {
                             SpecialCenter = CTTentry - CTT;
@@ -1277,8 +1277,8 @@ namespace NorreTro
                     d[17] = 2.0 / d[2] * ( Metric ? 25.4 : 1 ) + d[16];
                     CTTentry = tempDisplayResultsCTTentry;
                     CTT = tempDisplayResultsCTT;
-                    if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (CTTentry > CTT)
                     {
                         AxialDiffTemp = CTTentry - CTT;
@@ -1360,11 +1360,11 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    // This selection has no system 5 case, so system 5 gets 3.2 or 81.28 here.
-                    if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    // This selection has no system 5 case, so system 5 gets the 1/DP throat here.
+                    if (dep_sys != 4 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (System.Math.Round(CTTentry, 5) >= System.Math.Round(CTT, 5) && !Metric) { NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenter; }
                     else if (System.Math.Round(CTTentry, 4) < System.Math.Round(CTT, 4) && !Metric) { NonStdCD = NoChangeThroatStd - SumCenterDistance - SpecialCenter; }
                     if (System.Math.Round(CTTentry, 5) >= System.Math.Round(CTT, 5) && Metric) { NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenter; }
@@ -1423,10 +1423,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     // From here on the sign rule is: base minus the centre term, then plus the
@@ -1511,10 +1511,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (System.Math.Round(CTTentry,5) >= System.Math.Round(CTT,5) && !Metric ) 
@@ -1582,10 +1582,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (System.Math.Round(CTTentry, 5) >= System.Math.Round(CTT, 5) && !Metric)
@@ -1652,10 +1652,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (CTTentry >= CTT)
@@ -1812,10 +1812,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     // A centre distance at or above standard adds the centre term, and a thicker
@@ -1907,10 +1907,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (System.Math.Round(CTTentry, 5) >= System.Math.Round(CTT, 5) && !Metric)
@@ -2003,10 +2003,10 @@ namespace NorreTro
                     {
                         SumCenterDistance = ((r[18] - d[18]) * 2);
                     }
-                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                    if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                    if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                    if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                     if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                     if (System.Math.Round(CTTentry,5) >= System.Math.Round(CTT,5) && !Metric)
@@ -2076,10 +2076,10 @@ namespace NorreTro
                 {
                     SumCenterDistance = ((r[18] - d[18]) * 2);
                 }
-                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 // The result is set in two passes. The second pass, for systems 3 and 4, runs
@@ -2229,10 +2229,10 @@ namespace NorreTro
                 {
                     SumCenterDistance = ((r[18] - d[18]) * 2);
                 }
-                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (System.Math.Round(CTTentry,5) == System.Math.Round(CTT,5)&& !Metric) 
@@ -2297,10 +2297,10 @@ namespace NorreTro
                 {
                     SumCenterDistance = ((r[18] - d[18]) * 2);
                 }
-                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (System.Math.Round(CTTentry,5) == System.Math.Round(CTT,5) && !Metric) 
@@ -2376,10 +2376,10 @@ namespace NorreTro
                 {
                     SumCenterDistance = ((r[18] - d[18]) * 2);
                 }
-                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; r[11] = NoChangeThroatStd; }
-                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; r[11] = NoChangeThroatStd; }
-                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; r[11] = NoChangeThroatStd; }
-                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; r[11] = NoChangeThroatStd; }
+                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; r[11] = NoChangeThroatStd; }
+                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; r[11] = NoChangeThroatStd; }
+                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; r[11] = NoChangeThroatStd; }
+                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; r[11] = NoChangeThroatStd; }
                 // For system 5, customThroatDiameter replaces the Addendum-based base used
                 // elsewhere.
                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = customThroatDiameter; r[11] = NoChangeThroatStd; }
@@ -2450,10 +2450,10 @@ namespace NorreTro
                 {
                     SumCenterDistance = ((r[18] - d[18]) * 2);
                 }
-                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 3.16; }
-                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 80.264; }
-                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 3.2; }
-                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 81.28; }
+                if (dep_sys == 4 && !Metric) { NoChangeThroatStd = 0.8 / r[2] * 2 + r[9]; }
+                if (dep_sys == 4 && Metric) { NoChangeThroatStd = 0.8 / r[2] * 25.4 * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && !Metric) { NoChangeThroatStd = 1 / r[2] * 2 + r[9]; }
+                if (dep_sys != 4 && dep_sys != 5 && Metric) { NoChangeThroatStd = 1 / r[2] * 25.4 * 2 + r[9]; }
                 if (dep_sys == 5 && !Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (dep_sys == 5 && Metric) { NoChangeThroatStd = Addendum * 2 + r[9]; }
                 if (System.Math.Round(CTTentry,5) == System.Math.Round(CTT,5) && !Metric) 
