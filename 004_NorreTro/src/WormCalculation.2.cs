@@ -645,6 +645,7 @@ namespace NorreTro
                     break;
                 case 5: // DEPTH SYSTEM 
                     constThroatEntry = d[11];
+                    customThroatDiameter = d[11];
                     RefreshThroatDiameterVariable = d[11];
                     r[35] = d[26];
                     Addendum = d[26];

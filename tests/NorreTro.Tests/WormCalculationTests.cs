@@ -11,9 +11,9 @@ namespace NorreTro.Tests
     /// </summary>
     public class WormCalculationTests
     {
-        private static WormCalculation Calculate(Constant.WormDepth depth, bool metric = false)
+        private static WormCalculation Calculate(Constant.WormDepth depth, bool metric = false, WormCalculation worm = null)
         {
-            var worm = new WormCalculation { Metric = metric, Dep_sys = (int)depth };
+            worm = worm ?? new WormCalculation { Metric = metric, Dep_sys = (int)depth };
             worm.r1[(int)E.AxialDP] = 4;
             worm.r1[(int)E.NormalPA] = 20;
             worm.r1[(int)E.NumberOfThreads] = 2;
@@ -87,6 +87,24 @@ namespace NorreTro.Tests
             Change(worm, E.CenterDistance, 6.0);
             Assert.Equal(0.0, worm.r2[(int)E.PitchDiameterGear]);
             Assert.Equal(0.0, worm.r2[(int)E.AxialDP]);
+        }
+
+        [Fact]
+        public void FullFilletCentreDistanceChangeThroatStandsOnThisGear()
+        {
+            var worm = Calculate(Constant.WormDepth.FullFillet);
+            Change(worm, E.CenterDistance, 6.1);
+            Assert.InRange(worm.r2[(int)E.ThroatDiameterGear], 10.5, 10.7);
+        }
+
+        [Fact]
+        public void CustomStandardCentreDistanceChangeKeepsTheStandardThroat()
+        {
+            var worm = new WormCalculation { Dep_sys = 5, dep_sysEntry = 5, CustomDepth = true, tempCustomAddendum = 0.3, tempCustomWholeDepth = 0.65, tempCustomCTT = 0.38 };
+            worm.r1[(int)E.ThroatDiameterGear] = 10.5;
+            Calculate(Constant.WormDepth.CustomStandard, worm: worm);
+            Change(worm, E.CenterDistance, 6.1);
+            Assert.Equal(10.5, worm.r[(int)E.ThroatDiameterGear], 5);
         }
 
         [Fact]
