@@ -1,18 +1,13 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class FormExternalHelicalTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Private).GetValue(o);
-        static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Private).Invoke(o, args);
-
         /// <summary>
         /// Opens the window as MainForm does (demo mode), enters normal PA 20 on the demo gear
         /// (30 teeth, normal DP 10, helix 15), picks Hob and runs Calculate.

@@ -1,30 +1,25 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class FormExternalSpurTests
     {
-        private static object Field(Form form, string name)
-        {
-            return typeof(FormExternalSpur).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void DemoHobGearCalculatesThroughTheWindow()
         {
             using (var form = new FormExternalSpur { LicenseFlag = false })
             {
                 form.Show();
-                var grid = (DataGridView)Field(form, "myDataGridViewItems");
+                var grid = Field<DataGridView>(form, "myDataGridViewItems");
 
                 // Demo mode fills and locks 30 teeth and DP 10; the user adds PA 20 and Hob.
                 Assert.Equal("30", grid[1, 4].Value);
                 Assert.True(grid.Rows[1].ReadOnly);
                 grid[1, 3].Value = "20";
-                ((ComboBox)Field(form, "comboBoxDepth")).SelectedIndex = 1;
-                typeof(FormExternalSpur).GetMethod("CalcButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = 1;
+                Call(form, "CalcButtonClick");
 
                 // Pitch diameter, base diameter, major, whole depth, addendum (items 6, 8, 10-12).
                 Assert.Equal(3.0, double.Parse((string)grid[1, 5].Value), 5);
@@ -32,7 +27,7 @@ namespace NorreTro.Tests
                 Assert.Equal(3.2, double.Parse((string)grid[1, 9].Value), 5);
                 Assert.Equal(0.21571, double.Parse((string)grid[1, 10].Value), 5);
                 Assert.Equal(0.1, double.Parse((string)grid[1, 11].Value), 5);
-                Assert.NotEmpty(((DataGridView)Field(form, "dataGridViewMoreInfo")).Rows);
+                Assert.NotEmpty(Field<DataGridView>(form, "dataGridViewMoreInfo").Rows);
 
                 // After the first calculation the demo lock moves to base pitch and diameter.
                 Assert.False(grid.Rows[1].ReadOnly);

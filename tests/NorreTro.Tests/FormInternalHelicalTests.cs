@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
@@ -14,23 +14,13 @@ namespace NorreTro.Tests
     /// </summary>
     public class FormInternalHelicalTests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static object Run(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        }
-
         private static FormInternalHelical CalculatedHobGear()
         {
             var form = new FormInternalHelical { LicenseFlag = false };
             form.Show();
             Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = 1;
             Field<DataGridView>(form, "myDataGridViewNormal").Rows[3].Cells["GivenNormal"].Value = "20";
-            Run(form, "CalcButtonClick");
+            Call(form, "CalcButtonClick");
             return form;
         }
 
@@ -60,7 +50,7 @@ namespace NorreTro.Tests
             using (FormInternalHelical form = CalculatedHobGear())
             {
                 Field<RadioButton>(form, "radioButtonMetric").Checked = true;
-                Run(form, "exportExcel", path);
+                Call(form, "exportExcel", path);
             }
             using (var book = new XLWorkbook(path))
             {
@@ -143,7 +133,7 @@ namespace NorreTro.Tests
             {
                 dialog.Show();
                 Field<TextBox>(dialog, "textBoxOverPitch").Text = "x";
-                Run(dialog, "buttonOK_Click", null, EventArgs.Empty);
+                Call(dialog, "buttonOK_Click", null, EventArgs.Empty);
                 Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
                 Assert.True(dialog.Visible);
                 Assert.NotEmpty(Field<ErrorProvider>(dialog, "errorProvider1").GetError(Field<TextBox>(dialog, "textBoxOverPitch")));
@@ -161,7 +151,7 @@ namespace NorreTro.Tests
                 Field<TextBox>(dialog, "textBoxMinor").Text = "1.8";
                 Field<TextBox>(dialog, "textBoxWires").Text = "0.1728";
                 Field<TextBox>(dialog, "textBoxMeasure").Text = "2.239";
-                Run(dialog, "buttonOK_Click", null, EventArgs.Empty);
+                Call(dialog, "buttonOK_Click", null, EventArgs.Empty);
 
                 ErrorProvider errors = Field<ErrorProvider>(dialog, "errorProvider1");
                 Assert.NotEqual(DialogResult.OK, dialog.DialogResult);

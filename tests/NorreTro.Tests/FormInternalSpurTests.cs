@@ -1,26 +1,20 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class FormInternalSpurTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Get<T>(Form form, string name) => (T)form.GetType().GetField(name, Private).GetValue(form);
-
-        static void Call(Form form, string name, params object[] args) => form.GetType().GetMethod(name, Private).Invoke(form, args);
-
         /// <summary>Opens the window as MainForm does, in demo mode, with Hob picked.</summary>
         static FormInternalSpur OpenWithHob(out DataGridView grid)
         {
             var form = new FormInternalSpur { LicenseFlag = false };
             form.Show();
-            grid = Get<DataGridView>(form, "myDataGridViewItems");
-            Get<ComboBox>(form, "comboBoxDepth").SelectedIndex = 1;
+            grid = Field<DataGridView>(form, "myDataGridViewItems");
+            Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = 1;
             return form;
         }
 
@@ -48,7 +42,7 @@ namespace NorreTro.Tests
                 Assert.False(grid.Rows[4].ReadOnly);
                 Assert.True(grid.Rows[6].ReadOnly);
 
-                Get<RadioButton>(form, "radioButtonMetric").Checked = true;
+                Field<RadioButton>(form, "radioButtonMetric").Checked = true;
                 Assert.Equal("76.2", grid[1, 5].Value);
 
                 string path = Path.Combine(Path.GetTempPath(), "norretro-intspur-test.xlsx");
@@ -73,7 +67,7 @@ namespace NorreTro.Tests
 
                 Assert.Equal("Numeric input only", grid[1, 3].ErrorText);
                 Assert.Equal("", grid[1, 5].Value);   // pitch diameter not calculated
-                Assert.True(Get<Button>(form, "buttonCalc").Enabled);
+                Assert.True(Field<Button>(form, "buttonCalc").Enabled);
             }
         }
     }

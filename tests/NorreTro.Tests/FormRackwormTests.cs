@@ -1,22 +1,12 @@
-using System.Reflection;
 using System.Windows.Forms;
 using NorreTro.CustomControls;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class FormRackwormTests
     {
-        private static object Field(object form, string name)
-        {
-            return typeof(FormRackworm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static object Run(object form, string method)
-        {
-            return typeof(FormRackworm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-        }
-
         private static void Enter(myDataGridView grid, Constant.dgvRackwormRow row, string value)
         {
             grid[(int)Constant.dgvItemColumn.Given, (int)row].Value = value;
@@ -28,11 +18,11 @@ namespace NorreTro.Tests
             using (FormRackworm form = new FormRackworm { LicenseFlag = false })
             {
                 form.Show();
-                myDataGridView grid = (myDataGridView)Field(form, "myDataGridViewRack");
+                myDataGridView grid = Field<myDataGridView>(form, "myDataGridViewRack");
                 // Demo mode has put diametral pitch 10 in place.
                 Enter(grid, Constant.dgvRackwormRow.PressureAngle, "20");
                 Enter(grid, Constant.dgvRackwormRow.WireSize, "0.2");
-                Run(form, "CalcButtonClick");
+                Call(form, "CalcButtonClick");
 
                 string[] expected = { "0.31416", "10", "2.54", "20", "0.21571", "0.1", "0.11571", "0.15708" };
                 for (int row = 0; row < expected.Length; row++)
@@ -42,7 +32,7 @@ namespace NorreTro.Tests
                 Assert.Equal("Circular Pitch", grid[(int)Constant.dgvItemColumn.Description, 0].Value);
                 Assert.Equal("0.2", grid[(int)Constant.dgvItemColumn.Given, (int)Constant.dgvRackwormRow.WireSize].Value);
 
-                ((RadioButton)Field(form, "radioButtonMetric")).Checked = true;
+                Field<RadioButton>(form, "radioButtonMetric").Checked = true;
                 Assert.Equal(5.479, double.Parse((string)grid[(int)Constant.dgvItemColumn.Given, (int)Constant.dgvRackwormRow.WholeDepth].Value), 3);
             }
         }
@@ -53,15 +43,15 @@ namespace NorreTro.Tests
             using (FormRackworm form = new FormRackworm { LicenseFlag = false })
             {
                 form.Show();
-                myDataGridView grid = (myDataGridView)Field(form, "myDataGridViewRack");
+                myDataGridView grid = Field<myDataGridView>(form, "myDataGridViewRack");
                 Enter(grid, Constant.dgvRackwormRow.CircularPitch, "0.31416");
                 Enter(grid, Constant.dgvRackwormRow.PressureAngle, "20");
 
-                Assert.False((bool)Run(form, "Calculate"));
-                Assert.Equal(Constant.ErrorConflictingPitchElements, ((WormGear)Field(form, "rackworm")).ExceptionMessage);
+                Assert.False((bool)Call(form, "Calculate"));
+                Assert.Equal(Constant.ErrorConflictingPitchElements, Field<WormGear>(form, "rackworm").ExceptionMessage);
 
                 Enter(grid, Constant.dgvRackwormRow.CircularPitch, "");
-                Assert.True((bool)Run(form, "Calculate"));
+                Assert.True((bool)Call(form, "Calculate"));
             }
         }
     }

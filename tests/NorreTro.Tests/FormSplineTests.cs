@@ -1,20 +1,14 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class FormSplineTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static object Field(object o, string name) => o.GetType().GetField(name, Private).GetValue(o);
-
-        static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Private).Invoke(o, args);
-
-        static DataGridView Grid(FormSpline f) => (DataGridView)Field(f, "myDataGridViewItems");
+        static DataGridView Grid(FormSpline f) => Field<DataGridView>(f, "myDataGridViewItems");
 
         static double Given(FormSpline f, int item) => double.Parse((string)Grid(f).Rows[item - 1].Cells["Given"].Value);
 
@@ -49,8 +43,8 @@ namespace NorreTro.Tests
                 formToolPointWidthSplines dialog = Application.OpenForms.OfType<formToolPointWidthSplines>().FirstOrDefault();
                 if (dialog == null || !dialog.Visible) return;
                 timer.Stop();
-                ((RadioButton)Field(dialog, radio)).Checked = true;
-                ((Button)Field(dialog, button)).PerformClick();
+                Field<RadioButton>(dialog, radio).Checked = true;
+                Field<Button>(dialog, button).PerformClick();
             };
             timer.Start();
             Grid(f).Rows[4].Cells["Given"].Value = width;

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 using E = NorreTro.Constant.WormElement;
 
 namespace NorreTro.Tests
@@ -14,12 +14,6 @@ namespace NorreTro.Tests
     /// </summary>
     public class FormWormTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Get<T>(Form form, string name) => (T)form.GetType().GetField(name, Private).GetValue(form);
-
-        static void Call(Form form, string name, params object[] args) => form.GetType().GetMethod(name, Private).Invoke(form, args);
-
         static void Enter(Form form, DataGridView grid, E item, string text)
         {
             grid[Constant.WormColumnInput, (int)item - 1].Value = text;
@@ -32,10 +26,10 @@ namespace NorreTro.Tests
         {
             var form = new FormWorm { LicenseFlag = false, MeasurementSystem = measurementSystem };
             form.Show();
-            grid = Get<DataGridView>(form, "myDataGridViewWorm");
+            grid = Field<DataGridView>(form, "myDataGridViewWorm");
             Enter(form, grid, E.NormalPA, "20");
             Enter(form, grid, E.PitchDiameterWorm, measurementSystem == 2 ? "50.8" : "2.0");
-            Get<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.Hob;
+            Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.Hob;
             Call(form, "CalcButtonClick");
             return form;
         }
@@ -45,7 +39,7 @@ namespace NorreTro.Tests
         {
             var form = new FormWorm { LicenseFlag = false };
             form.Show();
-            DataGridView grid = Get<DataGridView>(form, "myDataGridViewWorm");
+            DataGridView grid = Field<DataGridView>(form, "myDataGridViewWorm");
             Assert.Equal("4", Cell(grid, E.AxialDP));
             Assert.True(grid.Rows[(int)Constant.dgvWormRow.NumberOfTeeth].ReadOnly);
             form.Dispose();
@@ -72,7 +66,7 @@ namespace NorreTro.Tests
                 Assert.Equal("6", Cell(grid, E.CenterDistance, Constant.WormColumnStandard));
                 Assert.Equal("10.2", Cell(grid, E.PitchDiameterGear, Constant.WormColumnDifference));
 
-                Get<RadioButton>(form, "radioButtonMetric").Checked = true;
+                Field<RadioButton>(form, "radioButtonMetric").Checked = true;
                 Assert.Equal("254", Cell(grid, E.PitchDiameterGear));
                 Call(form, "exportExcel", path);
             }
@@ -97,13 +91,13 @@ namespace NorreTro.Tests
                     var dialog = Application.OpenForms.OfType<FormCustomStandard>().FirstOrDefault(f => f.Visible);
                     if (dialog == null) return;
                     timer.Stop();
-                    Get<TextBox>(dialog, "textBoxAddendum").Text = "0.3";
-                    Get<TextBox>(dialog, "textBoxDedendum").Text = "0.35";
-                    Get<TextBox>(dialog, "textBoxCircTooth").Text = "0.38";
-                    Get<Button>(dialog, "buttonOK").PerformClick();
+                    Field<TextBox>(dialog, "textBoxAddendum").Text = "0.3";
+                    Field<TextBox>(dialog, "textBoxDedendum").Text = "0.35";
+                    Field<TextBox>(dialog, "textBoxCircTooth").Text = "0.38";
+                    Field<Button>(dialog, "buttonOK").PerformClick();
                 };
                 timer.Start();
-                Get<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.CustomStandard;
+                Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.CustomStandard;
                 timer.Stop();
 
                 Assert.Equal("0.65", Cell(grid, E.WholeDepth, Constant.WormColumnStandard));
@@ -117,7 +111,7 @@ namespace NorreTro.Tests
         {
             using (var form = CalculatedHobWorm(out var grid, (int)Constant.MeasurementSystem.Metric))
             {
-                Assert.True(Get<RadioButton>(form, "radioButtonMetric").Checked);
+                Assert.True(Field<RadioButton>(form, "radioButtonMetric").Checked);
                 Assert.Equal("254", Cell(grid, E.PitchDiameterGear));
                 Assert.Equal("152.4", Cell(grid, E.CenterDistance));
             }
@@ -130,14 +124,14 @@ namespace NorreTro.Tests
             using (form)
             {
                 form.Show();
-                DataGridView grid = Get<DataGridView>(form, "myDataGridViewWorm");
+                DataGridView grid = Field<DataGridView>(form, "myDataGridViewWorm");
                 Enter(form, grid, E.NormalPA, "twenty");
-                Get<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.Hob;
+                Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.Hob;
                 Call(form, "CalcButtonClick");
 
                 Assert.Equal("Numeric input only", grid[Constant.WormColumnInput, (int)Constant.dgvWormRow.NormalPA].ErrorText);
                 Assert.Equal("", Cell(grid, E.PitchDiameterGear));
-                Assert.True(Get<Button>(form, "buttonCalc").Enabled);
+                Assert.True(Field<Button>(form, "buttonCalc").Enabled);
             }
         }
     }

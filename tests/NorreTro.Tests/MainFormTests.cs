@@ -1,32 +1,20 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static NorreTro.Tests.PrivateMembers;
 
 namespace NorreTro.Tests
 {
     public class MainFormTests
     {
-        private static void Invoke(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static string LicenseLabel(MainForm main)
-        {
-            var label = (ToolStripLabel)typeof(MainForm).GetField("toolStripLabelLicenseType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
-            return label.Text;
-        }
-
         [Fact]
         public void MainFormOpensEveryCalculatorFromItsMenuInDemoModeAndClosesThemAll()
         {
             using (var main = new MainForm(false))
             {
                 main.Show();
-                Assert.Equal("Demo License", LicenseLabel(main));
+                Assert.Equal("Demo License", Field<ToolStripLabel>(main, "toolStripLabelLicenseType").Text);
                 // The calculators live in the MDI area, which fills the window below the toolbar.
                 Assert.True(main.Controls.OfType<MdiClient>().Single().Height > 500);
                 Assert.False(main.LicenseFlag);
@@ -35,17 +23,17 @@ namespace NorreTro.Tests
                     "internalSpurToolStripMenuItem_Click", "internalHelicalToolStripMenuItem_Click", "splineToolStripMenuItem_Click",
                     "rackToolStripMenuItem_Click", "wormToolStripMenuItem_Click" })
                 {
-                    Invoke(main, handler);
+                    Call(main, handler, null, EventArgs.Empty);
                 }
                 Assert.Equal(new[] { "FormExternalHelical", "FormExternalSpur", "FormInternalHelical", "FormInternalSpur", "FormRackworm", "FormSpline", "FormWorm" },
                     main.MdiChildren.Select(f => f.GetType().Name).OrderBy(n => n).ToArray());
 
-                Invoke(main, "minimizeAllToolStripMenuItem_Click");
+                Call(main, "minimizeAllToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.All(main.MdiChildren, f => Assert.Equal(FormWindowState.Minimized, f.WindowState));
-                Invoke(main, "CascadeToolStripMenuItem_Click");
+                Call(main, "CascadeToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.All(main.MdiChildren, f => Assert.Equal(FormWindowState.Normal, f.WindowState));
 
-                Invoke(main, "closeAllToolStripMenuItem_Click");
+                Call(main, "closeAllToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Empty(main.MdiChildren);
             }
         }
