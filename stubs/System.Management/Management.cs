@@ -1,3 +1,5 @@
+// Stand-in for the Windows WMI service (System.Management), which Mono cannot serve: only the
+// members NorreTro calls, answering from this machine. Named in the README.
 using System.Collections.Generic;
 using System.IO;
 
