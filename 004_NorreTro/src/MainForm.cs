@@ -376,7 +376,6 @@ namespace NorreTro
             };
                 
             formExternalSpur.ClientSize = formExternalSpur.MaximumSize;
-            formExternalSpur.Dock = DockStyle.Fill;
             formExternalSpur.StartPosition = FormStartPosition.CenterParent;
             formExternalSpur.Show();
             formExternalSpur.BringToFront();

@@ -39,6 +39,27 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void ExternalSpurFromTheMenuSettlesInTheMdiArea()
+        {
+            using (var main = new MainForm(false))
+            {
+                main.Show();
+                Call(main, "externalSpurToolStripMenuItem1_Click", null, EventArgs.Empty);
+                Form child = main.ActiveMdiChild;
+                // Under Mono a docked child that maximizes itself lays out without end; the cap
+                // undocks it so that a failing run still ends.
+                int layouts = 0;
+                child.Layout += (s, e) => { if (++layouts == 100) child.Dock = DockStyle.None; };
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(layouts < 100, layouts + " layouts");
+            }
+        }
+
+        [Fact]
         public void SavedLocationAndDefaultProgramAreUsedAtStartAndLocationSavedAtClose()
         {
             var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
