@@ -467,8 +467,8 @@ namespace NorreTro
         }
 
         /// <summary>
-        /// Switches every length between inch and millimetre, then flips metric. Tooth count, helix
-        /// angle and lead are skipped in the first loop. Lead is a length but is never scaled here.
+        /// Switches every length between inch and millimetre, then flips metric. Tooth count and
+        /// helix angle are skipped in the first loop.
         /// </summary>
         public void Convert()
         {
@@ -487,7 +487,6 @@ namespace NorreTro
                 {
                     case (int)ItemsEnum.NumberOfTeeth: continue;
                     case (int)ItemsEnum.HelixAngle: continue;
-                    case (int)ItemsEnum.Lead: continue;
                     default:
                         d[i] *= con_val;
                         r[i] *= con_val;

@@ -62,6 +62,24 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void MillimetersScaleTheLeadAndTheLandThatRestsOnIt()
+        {
+            using (FormInternalHelical form = CalculatedHobGear())
+            {
+                DataGridView grid = Field<DataGridView>(form, "myDataGridViewTransverse");
+                DataGridView more = Field<DataGridView>(form, "dataGridViewMoreInfo");
+                Func<string> land = () => (string)more.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Normal Land at Minor").Cells[1].Value;
+                Assert.Equal("0.10122", land());
+                Field<RadioButton>(form, "radioButtonMetric").Checked = true;
+                Assert.Equal("924.92946", grid.Rows[15].Cells["Given"].Value);
+                Assert.Equal("2.571", land().Substring(0, 5));
+                Field<RadioButton>(form, "radioButtonInches").Checked = true;
+                Assert.Equal("36.41455", grid.Rows[15].Cells["Given"].Value);
+                Assert.Equal("0.10122", land());
+            }
+        }
+
+        [Fact]
         public void ShaperExactFromItsDialogListsTheShaperInMoreInfo()
         {
             using (FormInternalHelical form = CalculatedHobGear())
