@@ -95,6 +95,8 @@ namespace NorreTro
 		/// </summary>
 		public void Convert()
 		{
+			// The third column's worm pitch diameter as it stands now, restored in the new unit below.
+			tempPitchDiameterThirdCol = r2[(int)ItemsEnum.PitchDiameterWorm];
 			if (dep_sys != 4)
 			{
 				// The tooth-thickness and over-balls pairs are saved before line 109 overwrites
@@ -220,8 +222,6 @@ namespace NorreTro
 				d[(int)ItemsEnum.WholeDepth] = WholeDepth;
 				r1[(int)ItemsEnum.WholeDepth] = WholeDepth;
 				d2[(int)ItemsEnum.WholeDepth] = WholeDepth;
-				if (r2[(int)ItemsEnum.AxialDiametralPitch] > 0.0 && r2[(int)ItemsEnum.NormalDiametralPitch] > 0.0)
-					r2[(int)ItemsEnum.NormalDiametralPitch] *= mult;
 				if (d[(int)ItemsEnum.PitchDiameterWorm] == r[(int)ItemsEnum.PitchDiameterWorm] && d[(int)ItemsEnum.PitchDiameterWorm] != r2[(int)ItemsEnum.PitchDiameterWorm])
 					r2[(int)ItemsEnum.PitchDiameterWorm] *= mult;
 				if (d[(int)ItemsEnum.CenterDistance] > 20.0 && r[(int)ItemsEnum.CenterDistance] < 0.0 && r2[(int)ItemsEnum.CenterDistance] > 20.0)

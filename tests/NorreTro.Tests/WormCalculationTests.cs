@@ -178,11 +178,25 @@ namespace NorreTro.Tests
             Assert.Equal(Math.PI / 8 * 25.4, worm.d[(int)E.AxialToothThickness], 4);
             Assert.Equal(overBalls * 25.4, worm.d[(int)E.MeasureOverBalls], 4);
             Assert.Equal(ball * 25.4, worm.d[(int)E.BallDiameter], 4);
+            Assert.Equal(0.0, worm.r2[(int)E.PitchDiameterWorm]);
             worm.Convert();
             Assert.False(worm.Metric);
             Assert.Equal(2.1571 / 4, worm.d[(int)E.WholeDepth], 5);
             Assert.Equal(Math.PI / 8, worm.d[(int)E.AxialToothThickness], 5);
             Assert.Equal(overBalls, worm.d[(int)E.MeasureOverBalls], 5);
+        }
+
+        [Fact]
+        public void ConvertKeepsTheThirdColumnPitchAndScalesItsWormDiameter()
+        {
+            var worm = Calculate(Constant.WormDepth.Hob);
+            Change(worm, E.CenterDistance, 6.1);
+            worm.Convert();
+            Assert.Equal(4.04706, worm.r2[(int)E.NormalDP], 5);
+            Assert.Equal(2.2 * 25.4, worm.r2[(int)E.PitchDiameterWorm], 4);
+            worm.Convert();
+            Assert.Equal(4.04706, worm.r2[(int)E.NormalDP], 5);
+            Assert.Equal(2.2, worm.r2[(int)E.PitchDiameterWorm], 5);
         }
 
         [Fact]
