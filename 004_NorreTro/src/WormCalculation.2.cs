@@ -1449,7 +1449,6 @@ namespace NorreTro
             this.StandardCenterDistance = d[18];
             this.UserEntryCenterDistance = d[18];
             this.UserStandardCenterDistance = d[18];
-            this.tempPitchDiameterThirdCol = d[16];
 
             // For the custom system the pitch and module are derived again, in case the steps
             // above left them zero.
