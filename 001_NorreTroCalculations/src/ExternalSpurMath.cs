@@ -202,9 +202,8 @@ namespace NorreTro.Calculations
 			b = cp - std_tooth - (pd - std_minor) * GearMath.Tangent(pa);
 			a = b / (2 * GearMath.Tangent(((90 - pa) / 2)));
 
-			// Unlike the other get_max_tiprad, checks the half-flat after subtracting the radius'
-			// tangent length.
-			if (b / 2 - a * GearMath.Tangent(((90 - pa) / 2)) < 0)
+			// A negative flat means no tip radius fits, so 0 is returned.
+			if (b < 0)
 			{
 				return 0;
 			}
