@@ -202,9 +202,8 @@ namespace NorreTro.Calculations
 				e = GearMath.Cosine(90.0 / teeth);
 			}
 			double f, g, h;
-			// Passes the base helix angle d where circ2mow expects a helix angle, so it converts
-			// it once more.
-			double i = (circ2mow(c_p, p_a, teeth, tooth, ball, d) + ball) / e;
+			// Passes the helix angle h_a, which circ2mow converts to the base helix angle itself.
+			double i = (circ2mow(c_p, p_a, teeth, tooth, ball, h_a) + ball) / e;
 
 
 			if (a > 0)
