@@ -102,6 +102,7 @@ namespace NorreTro.ExcelExport
             {
                 col0End = ExportData.LastItemIndex;
             }
+            int lastItem = col0End;
             // With a second block, the first block stops at SecondColStart. Example:
             // SecondColStart 8, LastItemIndex 15 gives rows 1..8 on the left and items 9..15
             // beside rows 1..7.
@@ -126,7 +127,7 @@ namespace NorreTro.ExcelExport
                 worksheet.Cell(i + m_HeaderOffset, 4).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
 
                 if (ExportData.SecondColStart > 0
-                   && ExportData.SecondColStart + i <= ExportData.LastItemIndex)
+                   && ExportData.SecondColStart + i <= lastItem)
                 {
                     worksheet.Cell(i + m_HeaderOffset, 6).Value = ExportData.Item[ExportData.SecondColStart + i];
                     worksheet.Cell(i + m_HeaderOffset, 7).Value = ExportData.GivenCol[ExportData.SecondColStart + i].ToString("0.#####");
