@@ -143,8 +143,6 @@ namespace NorreTro.Calculations
             temp3 = space * 180.0 / p_d / Math.PI;
             double temp4 = GearMath.Tangent(temp3 + temp2);
             double temp5 = GearMath.Tangent(temp2);
-            double temp6 = b_d * (temp4 - temp5);
-            System.Windows.Forms.MessageBox.Show("temp6 cal", temp6.ToString());
             return b_d * (GearMath.Tangent(temp3 + temp2) - GearMath.Tangent(temp2));
         }
 
