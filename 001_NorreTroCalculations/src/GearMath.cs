@@ -12,7 +12,7 @@ namespace NorreTro.Calculations
 
         public const double MetricFactor = 25.4;
 
-        private const double ImperialFactor = 0.3937008;
+        private const double ImperialFactor = 0.03937008;
 
         public const double HobWholeDepthFactor = 2.1571;
 

@@ -67,11 +67,11 @@ namespace NorreTro
         public const double AcmeThreadFactor = 0.0100;
 
         /// <summary>
-        /// Millimetres per inch. ImperialFactor is its reciprocal, 1/25.4 = 0.3937008, so 10 mm x
-        /// 0.3937008 = 0.3937 in.
+        /// Millimetres per inch. ImperialFactor is its reciprocal, 1/25.4 = 0.03937008, so 10 mm x
+        /// 0.03937008 = 0.3937 in.
         /// </summary>
         public const double MetricFactor = 25.4;
-        public const double ImperialFactor = 0.3937008;
+        public const double ImperialFactor = 0.03937008;
         /// <summary>
         /// Two doubles closer than this are treated as equal; raw == on computed values rarely
         /// matches.

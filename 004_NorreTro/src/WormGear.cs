@@ -73,7 +73,7 @@ namespace NorreTro
         /// Inches to millimetres. Example: 0.1 inch * 25.4 = 2.54 mm.
         /// </summary>
         private const double METRIC_FACTOR = 25.4;
-        private const double IMPERIAL_FACTOR = 0.3937008;
+        private const double IMPERIAL_FACTOR = 0.03937008;
         private const string ERROR_PITCH_CALCULATION = "With the elements given one or more invalid pitch values were produced.";
         private const string ERROR_WHOLE_CALCULATION = "";
 
