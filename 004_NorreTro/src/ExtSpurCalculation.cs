@@ -679,9 +679,8 @@ namespace NorreTro
                     {
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
                         // The fixed threshold switches the dedendum factor from 2.0 to 1.8 for
-                        // coarser combo pitches. It is compared in the current units without
-                        // conversion.
-                        if (combo_cp >= 0.09818)
+                        // coarser combo pitches. It is scaled to millimetres when metric.
+                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
                         {
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         }
@@ -1484,7 +1483,7 @@ namespace NorreTro
                     case (int)DepthEnum.InvSpline30FF:
                         {
                             r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                            if (combo_cp >= 0.09818)
+                            if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
                             {
                                 r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                             }
@@ -2020,7 +2019,7 @@ namespace NorreTro
                 case (int)DepthEnum.InvSpline30FF:
                     {
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                        if (combo_cp >= 0.09818)
+                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
                         {
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         }
@@ -2752,6 +2751,8 @@ namespace NorreTro
                 r1[i] = r1[i] * convert;
             }
 
+            r1[(int)ItemsEnum.SpanMeasure] = r1[(int)ItemsEnum.SpanMeasure] * convert;
+            r1[(int)ItemsEnum.MeasurePinToTooth] = r1[(int)ItemsEnum.MeasurePinToTooth] * convert;
             d[(int)ItemsEnum.CircularPitch] = d[(int)ItemsEnum.CircularPitch] * convert;
             r1[(int)ItemsEnum.CircularPitch] = r1[(int)ItemsEnum.CircularPitch] * convert;
             r[(int)ItemsEnum.CircularPitch] = r[(int)ItemsEnum.CircularPitch] * convert;
