@@ -483,6 +483,8 @@ namespace NorreTro
                 r1[i] = r1[i] * conversion;
                 r2[i] = r2[i] * conversion;
             }
+            r1[(int)ItemsEnum.SpanMeasure] = r1[(int)ItemsEnum.SpanMeasure] * conversion;
+            r1[(int)ItemsEnum.MeasurePinToTooth] = r1[(int)ItemsEnum.MeasurePinToTooth] * conversion;
             // Normal items 23 to 26. r2 has no normal slots, so it is not scaled here.
             for (int i = (int)ItemsEnum.NormalPitchDiameter; i <= (int)ItemsEnum.NormalCircularTooth; i++)
             {
@@ -863,7 +865,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2.0 * r[(int)ItemsEnum.Dedendum];
                     r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + 2.0 * r[(int)ItemsEnum.Addendum];
                     r[(int)ItemsEnum.WholeDepth] = (r[(int)ItemsEnum.MajorDiameter] - r[(int)ItemsEnum.MinorDiameter]) / 2.0;
-                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.Lead], d[(int)ItemsEnum.BasePitch], r[(int)ItemsEnum.NumberOfTeeth],
+                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.CircularTooth], d[(int)ItemsEnum.PitchDiameter], r[(int)ItemsEnum.MinorDiameter],
                         d[(int)ItemsEnum.PressureAngle]);
                     // Subtracting half a unit in the fifth decimal before rounding to 5 places
                     // truncates instead of rounding up. The result therefore never exceeds the
@@ -1172,7 +1174,7 @@ namespace NorreTro
                 {
                     whole3 = temp;
                 }
-                if (((Math.Abs(temp - d[(int)ItemsEnum.MajorDiameter]) > tolerance)) && (temp < r[(int)ItemsEnum.WholeDepth]))
+                if (((Math.Abs(temp - d[(int)ItemsEnum.WholeDepth]) <= tolerance)) && (temp < r[(int)ItemsEnum.WholeDepth]))
                 {
                     whole3 = 0;
                 }
@@ -2047,7 +2049,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2.0 * r[(int)ItemsEnum.Dedendum];
                     r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + 2.0 * r[(int)ItemsEnum.Addendum];
                     r[(int)ItemsEnum.WholeDepth] = (r[(int)ItemsEnum.MajorDiameter] - r[(int)ItemsEnum.MinorDiameter]) / 2.0;
-                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.Lead], d[(int)ItemsEnum.BasePitch], r[(int)ItemsEnum.NumberOfTeeth],
+                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.CircularTooth], d[(int)ItemsEnum.PitchDiameter], r[(int)ItemsEnum.MinorDiameter],
                         d[(int)ItemsEnum.PressureAngle]);
                     tip_rad = Math.Round(tip_rad - .000005, 5);
                     break;
@@ -2069,7 +2071,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2.0 * r[(int)ItemsEnum.Dedendum];
                     r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + 2.0 * r[(int)ItemsEnum.Addendum];
                     r[(int)ItemsEnum.WholeDepth] = (r[(int)ItemsEnum.MajorDiameter] - r[(int)ItemsEnum.MinorDiameter]) / 2.0;
-                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.Lead], d[(int)ItemsEnum.BasePitch], r[(int)ItemsEnum.NumberOfTeeth],
+                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.CircularTooth], d[(int)ItemsEnum.PitchDiameter], r[(int)ItemsEnum.MinorDiameter],
                         d[(int)ItemsEnum.PressureAngle]);
                     tip_rad = Math.Round(tip_rad - .000005, 5);
                     break;
@@ -2080,7 +2082,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2.0 * r[(int)ItemsEnum.Dedendum];
                     r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + 2.0 * r[(int)ItemsEnum.Addendum];
                     r[(int)ItemsEnum.WholeDepth] = (r[(int)ItemsEnum.MajorDiameter] - r[(int)ItemsEnum.MinorDiameter]) / 2.0;
-                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.Lead], d[(int)ItemsEnum.BasePitch], r[(int)ItemsEnum.NumberOfTeeth],
+                    tip_rad = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.CircularTooth], d[(int)ItemsEnum.PitchDiameter], r[(int)ItemsEnum.MinorDiameter],
                         d[(int)ItemsEnum.PressureAngle]);
                     tip_rad = Math.Round(tip_rad - .000005, 5);
                     break;
@@ -2353,7 +2355,7 @@ namespace NorreTro
                 if (dep_sys == (int)DepthEnum.ShaperExact)
                 {
                     temp = GearMath.arccos((GearMath.Sqr(shap_dat[2] / 2) + GearMath.Sqr(shap_dat[11]) - GearMath.Sqr(rad)) / (shap_dat[2] * shap_dat[11]));
-                    thistry = GearMath.arcsin(shap_dat[2] / 2 * GearMath.Sine(temp) / rad) * Math.PI / 180 - (shap_dat[1] / d[(int)ItemsEnum.PitchDiameter] * (temp * Math.PI / 180));
+                    thistry = GearMath.arcsin(shap_dat[2] / 2 * GearMath.Sine(temp) / rad) * Math.PI / 180 - (shap_dat[1] / d[(int)ItemsEnum.NumberOfTeeth] * (temp * Math.PI / 180));
                 }
                 thstry = lambda + thistry;
                 if (mang > temp3)
@@ -2467,16 +2469,16 @@ namespace NorreTro
                     temp2 = ExternalSpurMath.span2circ(temp, shap_dat[10], (int)shap_dat[1], shap_dat[5], (int)shap_dat[4]);
                 }
                 use_mang = temp * shap_dat[1] / Math.PI;
-                pi_overn = Math.PI / d[(int)ItemsEnum.PitchDiameter];
+                pi_overn = Math.PI / d[(int)ItemsEnum.NumberOfTeeth];
             }
-            top = d[1] - r[(int)ItemsEnum.Lead] - (pd - r[(int)ItemsEnum.NumberOfTeeth]) * GearMath.Tangent(pa);
+            top = d[1] - r[(int)ItemsEnum.CircularTooth] - (pd - r[(int)ItemsEnum.MinorDiameter]) * GearMath.Tangent(pa);
             bottom = top / 2 - tip_r * Math.Tan((90 - pa) / 2 * Math.PI / 180);
             lambda = bottom / dist_sh;
             if (dep_sys == (int)DepthEnum.ShaperExact)
             {
-                lambda = shap_dat[1] / d[(int)ItemsEnum.PitchDiameter] * (temp2 / use_mang + GearMath.Involute(shap_dat[10]) - GearMath.Involute(bigmang));
+                lambda = shap_dat[1] / d[(int)ItemsEnum.NumberOfTeeth] * (temp2 / use_mang + GearMath.Involute(shap_dat[10]) - GearMath.Involute(bigmang));
             }
-            inv_a = d[(int)ItemsEnum.Lead] / pd + GearMath.Involute(pa);
+            inv_a = d[(int)ItemsEnum.CircularTooth] / pd + GearMath.Involute(pa);
             cnt3 = 1;
             rad = d[(int)ItemsEnum.MinorDiameter] / 2;
             mang = dist_phi;
@@ -2500,7 +2502,7 @@ namespace NorreTro
                 if (dep_sys == (int)DepthEnum.ShaperExact)
                 {
                     temp = GearMath.arccos((GearMath.Sqr(shap_dat[2] / 2) + GearMath.Sqr(shap_dat[11]) - GearMath.Sqr(rad)) / (shap_dat[2] * shap_dat[11]));
-                    thistry = GearMath.arcsin(shap_dat[2] / 2 * GearMath.Sine(temp) / rad) * Math.PI / 180 - shap_dat[1] / d[(int)ItemsEnum.PitchDiameter] * (temp * Math.PI / 180);
+                    thistry = GearMath.arcsin(shap_dat[2] / 2 * GearMath.Sine(temp) / rad) * Math.PI / 180 - shap_dat[1] / d[(int)ItemsEnum.NumberOfTeeth] * (temp * Math.PI / 180);
                 }
                 thstry = lambda + thistry;
                 if (mang > temp3)
