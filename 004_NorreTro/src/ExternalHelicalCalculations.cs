@@ -75,7 +75,7 @@ namespace NorreTro
                 r_pitch = shap_dat[8] / 2;
                 r_base = r_pitch * GearMath.Cosine(shap_dat[10]);
                 zetainv = GearMath.arccos(th * GearMath.Cosine(d[4]) / shap_dat[2]);
-                shap_zeta = pi / shap_dat[10];
+                shap_zeta = pi / shap_dat[9];
                 // shap_zeta is scaled by 25.4 when metric so it matches the units of the other
                 // shaper inputs.
                 if (metric) shap_zeta *= 25.4;
@@ -151,7 +151,7 @@ namespace NorreTro
                     zetainv = (GearMath.Sqr(shap_dat[2]) / 4 + GearMath.Sqr(shap_dat[11]) - GearMath.Sqr(t)) / (2 * shap_dat[11] * shap_dat[2] / 2);
                     zetainv = GearMath.arccos(zetainv);
                     af10 = shap_dat[2] / 2 / t * GearMath.Sine(zetainv);
-                    ar = GearMath.arcsin(af10) * pi / 180 - shap_dat[1] / d[5] * (zetainv * pi / 180);
+                    ar = GearMath.arcsin(af10) * pi / 180 - shap_dat[1] / d[9] * (zetainv * pi / 180);
                 }
 
                 at = g + ar;
