@@ -251,7 +251,19 @@ namespace NorreTro
          // earlier values.
          if (errorOnForm)
          {
+            this.DialogResult = DialogResult.None;
             return;
+         }
+
+         foreach (TextBox box in new TextBox[] { textBoxAddendum, textBoxDedendum, textBoxCircTooth, textBoxTipRadius })
+         {
+            double check;
+            if (box.Text.Trim().Length > 0 && !double.TryParse(box.Text.Trim(), out check))
+            {
+               errorProvider1.SetError(box, "Numeric input only");
+               this.DialogResult = DialogResult.None;
+               return;
+            }
          }
 
          // An empty box leaves its field unchanged.
@@ -300,6 +312,7 @@ namespace NorreTro
             errorOnForm = true;
             textBox.Focus();
             errorProvider1.SetError(textBox, "Numeric input only");
+            return;
          }
          else
          {
@@ -327,11 +340,16 @@ namespace NorreTro
                this.Dedendum = value;
                // For example, a pitch diameter of 10 with a dedendum of 0.12 gives 9.76.
                MinorDiameter = PitchDiameter - 2 * Dedendum;
-               // The circular tooth value is parsed from its text box as typed, not taken from the
-               // stored field.
+               // The circular tooth value is parsed from its text box as typed; the stored field is
+               // used when the box does not hold a number.
+               double circToothValue;
+               if (!double.TryParse(textBoxCircTooth.Text, out circToothValue))
+               {
+                  circToothValue = circTooth;
+               }
                maxTipRadius = NorreTro.Calculations.ExternalHelicalMath.get_max_tiprad(
                   NormalCircularPitch,
-                  double.Parse(textBoxCircTooth.Text),
+                  circToothValue,
                   PitchDiameter,
                   MinorDiameter,
                   NormalPressureAngle);
