@@ -1014,7 +1014,7 @@ namespace NorreTro
                 // the grid.
                 if (!initialDataEntry)
                 {
-                    intHelCalc.chg_calc(3);
+                    intHelCalc.chg_calc(21);
                 }
                 else
                 {
