@@ -716,10 +716,9 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                // Metric and English differ only in the clearance term (0.254 =
-                                // 0.1 x 2.54). The tooth is half a circular pitch plus that term
-                                // times CP / pi.
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                // The tooth is half a circular pitch plus 0.1 times CP / pi, the
+                                // same in both units.
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -736,7 +735,7 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -1153,7 +1152,7 @@ namespace NorreTro
             {
                 if (metric)
                 {
-                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                 }
                 else
                 {
@@ -1165,7 +1164,7 @@ namespace NorreTro
             {
                 if (metric)
                 {
-                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                 }
                 else
                 {
@@ -1517,7 +1516,7 @@ namespace NorreTro
                             {
                                 if (metric)
                                 {
-                                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                                 }
                                 else
                                 {
@@ -1534,7 +1533,7 @@ namespace NorreTro
                             {
                                 if (metric)
                                 {
-                                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                    r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                                 }
                                 else
                                 {
@@ -2064,7 +2063,7 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -2087,7 +2086,7 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {

@@ -879,7 +879,7 @@ namespace NorreTro
                     {
                         if (metric)
                         {
-                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * d[(int)ItemsEnum.NormalCircularPitch] + 0.254 * d[(int)ItemsEnum.NormalCircularPitch] / Math.PI;
+                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * d[(int)ItemsEnum.NormalCircularPitch] + 0.1 * d[(int)ItemsEnum.NormalCircularPitch] / Math.PI;
                         }
                         else
                         {
@@ -901,7 +901,7 @@ namespace NorreTro
                     {
                         if (metric)
                         {
-                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * r[(int)ItemsEnum.NormalCircularTooth] + 0.508 * r[(int)ItemsEnum.NormalCircularTooth] / Math.PI;
+                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * r[(int)ItemsEnum.NormalCircularTooth] + 0.2 * r[(int)ItemsEnum.NormalCircularTooth] / Math.PI;
                         }
                         else
                         {
@@ -1251,7 +1251,7 @@ namespace NorreTro
                 {
                     if (metric)
                     {
-                        r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                        r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                     }
                     else
                     {
@@ -1265,7 +1265,7 @@ namespace NorreTro
                 {
                     if (metric)
                     {
-                        r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                        r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                     }
                     else
                     {
@@ -1662,7 +1662,7 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -1677,7 +1677,7 @@ namespace NorreTro
                         {
                             if (metric)
                             {
-                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularTooth] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -2061,7 +2061,7 @@ namespace NorreTro
                     {
                         if (metric)
                         {
-                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * d[(int)ItemsEnum.NormalCircularPitch] + 0.254 * d[(int)ItemsEnum.NormalCircularPitch] / Math.PI;
+                            r[(int)ItemsEnum.NormalCircularTooth] = 0.5 * d[(int)ItemsEnum.NormalCircularPitch] + 0.1 * d[(int)ItemsEnum.NormalCircularPitch] / Math.PI;
                         }
                         else
                         {

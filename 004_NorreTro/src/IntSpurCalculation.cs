@@ -1288,7 +1288,7 @@ namespace NorreTro
                         {
                             if (metric == true)
                             {
-                                r[(int)ItemsEnum.CircularToothSpace] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.254 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularToothSpace] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.1 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -1303,7 +1303,7 @@ namespace NorreTro
                         {
                             if (metric == true)
                             {
-                                r[(int)ItemsEnum.CircularToothSpace] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.508 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
+                                r[(int)ItemsEnum.CircularToothSpace] = 0.5 * d[(int)ItemsEnum.CircularPitch] + 0.2 * d[(int)ItemsEnum.CircularPitch] / Math.PI;
                             }
                             else
                             {
@@ -1334,9 +1334,9 @@ namespace NorreTro
                     case (int)DepthEnum.Invspline30Flat1970:
                     case (int)DepthEnum.Invspline37PA:
                     case (int)DepthEnum.Invspline45PA:
-                        // On this edit path the spline minor is taken from the dedendum, while
-                        // entrcalc takes it from the addendum.
-                        r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2 * r[(int)ItemsEnum.Dedendum];
+                        // On this edit path the spline minor is taken from the addendum, as
+                        // entrcalc does.
+                        r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.PitchDiameter] - 2 * r[(int)ItemsEnum.Addendum];
                         break;
 
                     case (int)DepthEnum.ShaperExact:
@@ -1379,7 +1379,7 @@ namespace NorreTro
                         r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + 2.0 * combo_cp / Math.PI;
                         break;
                     case (int)DepthEnum.ShaperExact:
-                        r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + (shap_dat[(int)ShaperTitles.NumberTeeth] * d[(int)ItemsEnum.CircularPitch] / Math.PI - shap_dat[(int)ShaperTitles.Minor]);
+                        r[(int)ItemsEnum.MajorDiameter] = d[(int)ItemsEnum.PitchDiameter] + (shap_dat[(int)ShaperTitles.Major] - shap_dat[(int)ShaperTitles.NumberTeeth] * d[(int)ItemsEnum.CircularPitch] / Math.PI);
                         break;
                 }
 
@@ -1553,9 +1553,9 @@ namespace NorreTro
                 if (r[(int)ItemsEnum.MinorDiameter] < d[(int)ItemsEnum.BaseDiameter])
                 {
                     r[(int)ItemsEnum.MinorDiameter] = d[(int)ItemsEnum.BaseDiameter];
-                    // This is (minor - PD)/2, which is negative for an internal minor below the
-                    // pitch circle.
-                    r[(int)ItemsEnum.Addendum] = (r[(int)ItemsEnum.MinorDiameter] - r[(int)ItemsEnum.PitchDiameter]) / 2.0;
+                    // This is (PD - minor)/2, the addendum measured inward from the pitch
+                    // circle.
+                    r[(int)ItemsEnum.Addendum] = (r[(int)ItemsEnum.PitchDiameter] - r[(int)ItemsEnum.MinorDiameter]) / 2.0;
                 }
 
                 r2[(int)ItemsEnum.Dedendum] = (r2[(int)ItemsEnum.MajorDiameter] - d[(int)ItemsEnum.PitchDiameter]) / 2.0;
@@ -2113,7 +2113,7 @@ namespace NorreTro
                 rir = Math.Sqrt(Math.Abs(i1 * i1 - (xi + tip_r) * (xi + tip_r)));
 
                 stoprr = Math.Atan(rir / (xi + tip_r)) - rir / a1;
-                accrr = Math.Atan(a1 * (xi + tip_r) - i1 * i1) / (a1 * rir) * 180 / Math.PI;
+                accrr = Math.Atan((a1 * (xi + tip_r) - i1 * i1) / (a1 * rir)) * 180 / Math.PI;
                 if ((xi + tip_r > temp_tif))
                 {
                     stoprr = -stoprr;
