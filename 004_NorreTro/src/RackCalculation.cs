@@ -642,7 +642,7 @@ namespace NorreTro
 				{
 					if (d[1] > 0.0 && metric)
 					{
-						d[1] = Math.PI / d[2] * 25.4;
+						d[2] = Math.PI / d[1] * 25.4;
 					}
 					else if (d[1] > 0.0)
 					{
@@ -780,7 +780,7 @@ namespace NorreTro
 					}
 					else if (d[12] > 0.0 && d[7] > 0.0 && d[4] > 0.0)
 					{
-						d[8] = d[1] - GearMath.Tangent(d[4]) * d[7] * 2.0 + d[12];
+						d[8] = d[1] - GearMath.Tangent(d[4]) * d[7] * 2.0 - d[12];
 						r[8] = d[1] / 2.0;
 					}
 				}
@@ -833,7 +833,7 @@ namespace NorreTro
 					}
 					num3 = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 					fine = num3 / GearMath.Tangent(r[4]);
-					r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+					r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 					text13B = r[13].ToString("0.######");
 					d[22] = d[17] - 2.0 * d[12];
 					CustomDepth = false;
@@ -856,7 +856,7 @@ namespace NorreTro
 					}
 					num3 = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 					fine = num3 / GearMath.Tangent(r[4]);
-					r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+					r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 					text13B = r[13].ToString("0.######");
 					ConvertText13 = true;
 					d[22] = d[17] - 2.0 * d[12];
@@ -922,7 +922,7 @@ namespace NorreTro
 					}
 					num3 = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 					fine = num3 / GearMath.Tangent(r[4]);
-					r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+					r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 					text13B = r[13].ToString("0.######");
 					ConvertText13 = true;
 					CustomDepth = false;
@@ -954,7 +954,7 @@ namespace NorreTro
 					ConvertText12 = true;
 					num3 = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 					fine = num3 / GearMath.Tangent(r[4]);
-					r[13] = r[14] / 2.0 * GearMath.Sine(r[4] + 1.0) + fine - r[6];
+					r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 					text13B = r[13].ToString("0.######");
 					ConvertText13 = true;
 					if (d2[8] > 0.0)
@@ -1542,7 +1542,7 @@ namespace NorreTro
 						{
 							r[5] = 2.202 / r1[2] * 25.4;
 							r[6] = 1.0 / r1[2] * 25.4;
-							r[7] = 1.222 / r1[2] * 25.4;
+							r[7] = 1.202 / r1[2] * 25.4;
 							r[12] = r[1] - r[8] - 2.0 * GearMath.Tangent(r[4]) * r[7];
 						}
 						if (r1[1] == 0.0)
@@ -1596,7 +1596,7 @@ namespace NorreTro
 				d[11] = d[8] - 2.0 * GearMath.Tangent(d[4]) * d[6];
 				d2[11] = d[11];
 				r1[11] = d[11];
-				text10 = d[11].ToString("0.######");
+				text11 = d[11].ToString("0.######");
 				ConvertText11 = true;
 				d[10] = d[1] - d[11];
 				d2[10] = d[10];
@@ -1657,7 +1657,7 @@ namespace NorreTro
 				{
 					d[2] = Math.PI / d[1] * 25.4;
 				}
-				d[3] = d[1] / Math.PI;
+				d[3] = Metric ? d[1] / Math.PI : d[1] / Math.PI * 25.4;
 				r1[3] = d[3];
 				// PA is recomputed from the unchanged base pitch and the new CP, so BP must stay
 				// below CP for arccos.
@@ -1685,7 +1685,7 @@ namespace NorreTro
 						r1[7] = 1.1571 / r1[2];
 						space = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 						fine = space / GearMath.Tangent(r[4]);
-						r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+						r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 						text13B = r[13].ToString("0.######");
 						d[22] = d[17] - 2.0 * d[12];
 						CustomDepth = false;
@@ -1708,7 +1708,7 @@ namespace NorreTro
 						}
 						space = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 						fine = space / GearMath.Tangent(r[4]);
-						r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+						r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 						text13B = r[13].ToString("0.######");
 						ConvertText13 = true;
 						d[22] = d[17] - 2.0 * d[12];
@@ -1743,7 +1743,7 @@ namespace NorreTro
 						{
 							r[5] = 2.202 / r1[2] * 25.4;
 							r[6] = 1.0 / r1[2] * 25.4;
-							r[7] = 1.222 / r1[2] * 25.4;
+							r[7] = 1.202 / r1[2] * 25.4;
 							r[12] = r[1] - r[8] - 2.0 * GearMath.Tangent(r[4]) * r[7];
 							text12B = r[12].ToString("0.######");
 							ConvertText12 = true;
@@ -1774,7 +1774,7 @@ namespace NorreTro
 						}
 						space = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 						fine = space / GearMath.Tangent(r[4]);
-						r[13] = r[14] / 2.0 * (Math.Sin(r[4]) + 1.0) + fine - r[6];
+						r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 						text13B = r[13].ToString("0.######");
 						ConvertText13 = true;
 						CustomDepth = false;
@@ -1820,7 +1820,7 @@ namespace NorreTro
 						ConvertText12 = true;
 						space = (GearMath.Cosine(r[4]) * r[14] - (r[1] - r[8])) / 2.0;
 						fine = space / GearMath.Tangent(r[4]);
-						r[13] = r[14] / 2.0 * GearMath.Sine(r[4] + 1.0) + fine - r[6];
+						r[13] = r[14] / 2.0 * (GearMath.Sine(r[4]) + 1.0) + fine - r[6];
 						text13B = r[13].ToString("0.######");
 						ConvertText13 = true;
 						if (d2[8] > 0.0)
@@ -2452,7 +2452,7 @@ namespace NorreTro
 					ConvertText11 = true;
 					space = (GearMath.Cosine(d[4]) * d[14] - (d[1] - d[8])) / 2.0;
 					fine = space / GearMath.Tangent(d[4]);
-					d[13] = d[14] / 2.0 * GearMath.Sine(d[4] + 1.0) + fine - d[6];
+					d[13] = d[14] / 2.0 * (GearMath.Sine(d[4]) + 1.0) + fine - d[6];
 					r1[13] = d[13];
 					d2[13] = d[13];
 					text13 = d2[13].ToString("0.#####");
@@ -2472,7 +2472,7 @@ namespace NorreTro
 						ConvertText10 = true;
 						space = (GearMath.Cosine(d[4]) * d[14] - (d[1] - r1[8])) / 2.0;
 						fine = space / GearMath.Tangent(d[4]);
-						d[13] = d[14] / 2.0 * GearMath.Sine(d[4] + 1.0) + fine - r1[6];
+						d[13] = d[14] / 2.0 * (GearMath.Sine(d[4]) + 1.0) + fine - r1[6];
 						r1[13] = d[13];
 						text13 = d[13].ToString("0.#####");
 						text13B = r[13].ToString("0.#####");
@@ -3588,8 +3588,7 @@ namespace NorreTro
 						d[10] = d[10] + SubMathOne;
 						text10 = d[10].ToString("0.#####");
 						ConvertText10 = true;
-						d[4] = 20.0;
-						r1[4] = 20.0;
+						r1[4] = d[4];
 						double num = (GearMath.Cosine(d[4]) * d[14] - Math.Abs(d[1] - r[8])) / 2.0 / GearMath.Tangent(d[4]);
 						d[13] = d[14] / 2.0 * (GearMath.Sine(d[4]) + 1.0) + num - d[6];
 						text13 = d[13].ToString("0.#####");
@@ -3645,13 +3644,13 @@ namespace NorreTro
 					// Dedendum = half the leftover (CP − thickness − point width) divided by
 					// tan(PA).
 					double num2 = Math.Abs(d[1] - d[8] - r1[12]) / 2.0;
-					d[7] = num2 / Math.Tan(d[4]);
+					d[7] = num2 / GearMath.Tangent(d[4]);
 					d[5] = d[6] + d[7];
 					r1[5] = d[5];
 					d[12] = r1[12];
 					space = (GearMath.Cosine(d[4]) * d[14] - (d[1] - d[8])) / 2.0;
 					fine = space / GearMath.Tangent(d[4]);
-					d[13] = d[14] / 2.0 * GearMath.Sine(d[4] + 1.0) + fine - d[6];
+					d[13] = d[14] / 2.0 * (GearMath.Sine(d[4]) + 1.0) + fine - d[6];
 					text13 = d[13].ToString("0.#####");
 				}
 				else if (d[14] != r[14])
@@ -3720,6 +3719,7 @@ namespace NorreTro
 			d[1] = d[1] * num2;
 			r[1] = r[1] * num2;
 			r2[1] = r2[1] * num2;
+			r1[1] = r1[1] * num2;
 			for (int i = 1; i <= 12; i++)
 			{
 				// Only the shaper slots that hold lengths are scaled. Tooth count, span flag and
