@@ -123,7 +123,7 @@ public class WormCalc
     int attempts = 0;
     // d is the working column seeded from the user's entries in r1. r holds the standard results,
     // and r2 holds the values produced by thirdcol.
-    for (int index = 0; index < 20; ++index)
+    for (int index = 0; index < 21; ++index)
       this.d[index] = this.r1[index];
     if (this.metric)
       this.fine = 0.0508;
