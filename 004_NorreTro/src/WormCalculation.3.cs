@@ -13,7 +13,7 @@ namespace NorreTro
         /// @fn void FirstColumnRefresh
         public void FirstColumnRefresh()
         {
-            for (int i = 1; i == 22; i++)
+            for (int i = 1; i <= 22; i++)
             {
                 if (i == 1)
                 {
