@@ -1826,7 +1826,7 @@ namespace NorreTro
                         {
                             NonStdCD = NoChangeThroatStd + SumCenterDistance + SpecialCenter;
                         }
-                        else if(r[18] < d[18])
+                        else if(r[18] > d[18])
                         {
                             NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenter;
                         } 
@@ -1837,7 +1837,7 @@ namespace NorreTro
                         {
                             NonStdCD = NoChangeThroatStd + SumCenterDistance - SpecialCenter;
                         }
-                        else if(r[18] < d[18])
+                        else if(r[18] > d[18])
                         {
                             NonStdCD = NoChangeThroatStd - SumCenterDistance - SpecialCenter;
                         }
@@ -1848,7 +1848,7 @@ namespace NorreTro
                         {
                             NonStdCD = NoChangeThroatStd + SumCenterDistance + SpecialCenter;
                         }
-                        else if(r[18] < d[18])
+                        else if(r[18] > d[18])
                         {
                             NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenter;
                         }
@@ -1859,7 +1859,7 @@ namespace NorreTro
                         {
                             NonStdCD = NoChangeThroatStd + SumCenterDistance - SpecialCenter;
                         }
-                        else if(r[18] < d[18])
+                        else if(r[18] > d[18])
                         {
                             NonStdCD = NoChangeThroatStd - SumCenterDistance + SpecialCenter;
                         }
