@@ -49,7 +49,7 @@ public partial class WormCalculation
                 r[20] = d[20];
                 r[21] = d[21];
                 IntCount = 0;
-                NoChangeThroatStd = constThroatEntry;
+                NoChangeThroatStd = r[11];
                 ChangeDepthThroat = r[11];
                 constThroatEntry = d2[11];
                 d[11] = d2[11];
@@ -418,7 +418,7 @@ public partial class WormCalculation
             // throat.
             if (r2[11] <= 0.0)
             {
-                NonStdCD = r[11] - NonStdCD;
+                NonStdCD = r[11] - SumDiffInAxialTT;
                 tempDisplayNonStdCD = NonStdCD;
             }
             switch (dep_sys)
