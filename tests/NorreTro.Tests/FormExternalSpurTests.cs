@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 using static NorreTro.Tests.PrivateMembers;
@@ -46,6 +47,30 @@ namespace NorreTro.Tests
             calc.d[2] = 10;
             calc.chg_calc(2);
             Assert.StartsWith("Span of 4 teeth measures 1.07526 ", calc.Export(1).Find(l => l.StartsWith("Span")));
+        }
+
+        [Fact]
+        public void SplineStandardsGiveTheSameGearInMillimeters()
+        {
+            // Full fillet over a fine pitch of 48, below the 0.09818 in threshold, takes a
+            // dedendum of 2.0 / 48; the 37.5° spline's is 1.4 / 48 and its tooth adds 0.1 x CP / pi.
+            foreach (var (depth, dedendum) in new[] { (ExtSpurCalculation.DepthEnum.InvSpline30FF, 2.0), (ExtSpurCalculation.DepthEnum.Invspline37PA, 1.4) })
+            {
+                Func<bool, ExtSpurCalculation> calculate = metric =>
+                {
+                    var calc = new ExtSpurCalculation { Dep_sys = (int)depth, Metric = metric };
+                    calc.r1[metric ? 3 : 2] = metric ? 2.54 : 10; calc.r1[4] = 30; calc.r1[5] = 30;
+                    calc.Combo_CP = metric ? 25.4 / 48 * Math.PI : Math.PI / 48;
+                    calc.entrcalc();
+                    return calc;
+                };
+                double[] inches = calculate(false).r, millimeters = calculate(true).r;
+                Assert.Equal(dedendum / 48, inches[(int)ExtSpurCalculation.ItemsEnum.Dedendum], 5);
+                foreach (var item in new[] { ExtSpurCalculation.ItemsEnum.Dedendum, ExtSpurCalculation.ItemsEnum.CircularTooth })
+                {
+                    Assert.Equal(inches[(int)item] * 25.4, millimeters[(int)item], 4);
+                }
+            }
         }
     }
 }
