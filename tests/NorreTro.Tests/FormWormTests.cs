@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -84,13 +85,19 @@ namespace NorreTro.Tests
         {
             using (var form = CalculatedHobWorm(out var grid))
             {
-                // The dialog is modal: a timer fills it and presses OK once it is up.
+                // The dialog is modal: a timer fills it and presses OK once it is up. OK (as Enter
+                // gives it, with no Leave) on an unparsable box is refused instead of throwing.
                 var timer = new Timer { Interval = 100 };
+                Exception thrown = null;
+                bool stayedOpen = false;
                 timer.Tick += (s, e) =>
                 {
                     var dialog = Application.OpenForms.OfType<FormCustomStandard>().FirstOrDefault(f => f.Visible);
                     if (dialog == null) return;
                     timer.Stop();
+                    Field<TextBox>(dialog, "textBoxAddendum").Text = "0.3x";
+                    try { Field<Button>(dialog, "buttonOK").PerformClick(); } catch (FormatException ex) { thrown = ex; }
+                    stayedOpen = dialog.DialogResult == DialogResult.None;
                     Field<TextBox>(dialog, "textBoxAddendum").Text = "0.3";
                     Field<TextBox>(dialog, "textBoxDedendum").Text = "0.35";
                     Field<TextBox>(dialog, "textBoxCircTooth").Text = "0.38";
@@ -100,6 +107,8 @@ namespace NorreTro.Tests
                 Field<ComboBox>(form, "comboBoxDepth").SelectedIndex = (int)Constant.WormDepth.CustomStandard;
                 timer.Stop();
 
+                Assert.Null(thrown);
+                Assert.True(stayedOpen);
                 Assert.Equal("0.65", Cell(grid, E.WholeDepth, Constant.WormColumnStandard));
                 Assert.Equal("0.38", Cell(grid, E.AxialToothThickness));
                 Assert.Equal("10.5", Cell(grid, E.ThroatDiameterGear));
