@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using ClosedXML.Excel;
@@ -69,6 +70,27 @@ namespace NorreTro.Tests
                 Assert.Equal("", grid[1, 5].Value);   // pitch diameter not calculated
                 Assert.True(Field<Button>(form, "buttonCalc").Enabled);
             }
+        }
+
+        [Fact]
+        public void SplinePitchEditGivesTheStandardMinorOfAFreshCalculation()
+        {
+            // 30° full-fillet spline of 30 teeth, PA 30, stub pitch 10: the minor of an internal
+            // spline is the pitch diameter less twice the addendum, after a pitch edit (which
+            // keeps the base pitch) as at the first calculation.
+            Func<double, IntSpurCalculation> calculate = pitch =>
+            {
+                var calc = new IntSpurCalculation { Dep_sys = (int)IntSpurCalculation.DepthEnum.InvSpline30FF, Combo_CP = Math.PI / 10 };
+                calc.r1[2] = pitch; calc.r1[4] = 30; calc.r1[5] = 30;
+                calc.entrcalc();
+                return calc;
+            };
+            IntSpurCalculation edited = calculate(10);
+            edited.d[2] = edited.r1[2] = 9;
+            edited.chg_calc(2);
+            const int minor = (int)IntSpurCalculation.ItemsEnum.MinorDiameter;
+            Assert.Equal(30 / 9.0 - 0.2, calculate(9).r[minor], 5);
+            Assert.Equal(30 / 9.0 - 0.2, edited.r[minor], 5);
         }
     }
 }
