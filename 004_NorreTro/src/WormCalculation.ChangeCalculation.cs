@@ -1313,8 +1313,8 @@ namespace NorreTro
 						d2[22] = BallStandard;
 						tempCenterDistanceRecovery = d[18];
 					} else if ( entered == "O" && d[1] / 2 == r1[20] ) {
-						transverseCTT = d[20] * GearMath.Cosine( d[14] );
-						var modCtt = d[4] - transverseCTT;
+						normalCTT = d[20] * GearMath.Cosine( d[14] );
+						var modCtt = d[4] - normalCTT;
 						d[22] = ExternalHelicalMath.opt_pin( modCtt, d[4], d[7], d[14], d[8] );
 						d2[22] = d[22];
 						CDBallDiameter = d[22];
@@ -1332,10 +1332,10 @@ namespace NorreTro
 						if ( d2[18] > 0 ) {
 							d[18] = d2[18];
 						}
-						transverseCTT = d[20] * GearMath.Cosine( d[14] );
+						normalCTT = d[20] * GearMath.Cosine( d[14] );
 						TransversePressureAngle = GearMath.arctand( GearMath.Tangent( d[7] ) / GearMath.Cosine( d[14] ) );
 						CDBallDiameter = r1[32];
-						var modCtt = d[4] - transverseCTT;
+						var modCtt = d[4] - normalCTT;
 						d[22] = ExternalHelicalMath.opt_pin( modCtt, d[4], d[7], d[14], d[8] );
 						d2[22] = d[22];
 						r[22] = d[22];
@@ -1352,7 +1352,7 @@ namespace NorreTro
 						if ( d2[18] > 0 ) {
 							d[18] = d2[18];
 						}
-						transverseCTT = d[20] * GearMath.Cosine( d[14] );
+						normalCTT = d[20] * GearMath.Cosine( d[14] );
 						var modCtt = d[4] - d[20] * GearMath.Cosine( d[14] );
 						if ( d[20] > 0 ) {
 							modCtt = d[1] - d[20];
@@ -1432,15 +1432,15 @@ namespace NorreTro
 						if ( d2[18] > 0 ) {
 							d[18] = d2[18];
 						}
-						transverseCTT = d[20] * GearMath.Cosine( d[14] );
-						var modCtt = d[4] - transverseCTT;
+						normalCTT = d[20] * GearMath.Cosine( d[14] );
+						var modCtt = d[4] - normalCTT;
 						d[32] = ExternalHelicalMath.opt_pin( modCtt, d[4], d[7], d[14], d[8] );
 						d2[22] = d[22];
 						r[22] = d[22];
 						SubMath();
 						d[21] = ExternalHelicalMath.circ2mow( d[1], d[31], d[8], r1[20], d2[22], d[14] );
 						r[21] = ExternalHelicalMath.circ2mow( r[1], d[31], r[8], r[20], r[22], r[14] );
-						modCtt = d[4] - transverseCTT;
+						modCtt = d[4] - normalCTT;
 						d[32] = ExternalHelicalMath.opt_pin( modCtt, d[4], d[7], d[14], d[8] );
 						d2[22] = d[22];
 						r[22] = d[22];

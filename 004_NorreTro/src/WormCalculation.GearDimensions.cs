@@ -30,10 +30,10 @@ namespace NorreTro
         public void ModuleBallDiameter()
         {
 
-            // The normal CTT is turned to transverse by cos(d[14]) before it is taken from d[4] to
-            // give the space used by the pin routine.
-            transverseCTT = d[20] * GearMath.Cosine(d[14]);
-            double e = d[4] - transverseCTT;
+            // The axial CTT is turned to normal by cos(d[14]) before it is taken from the normal CP
+            // d[4] to give the space used by the pin routine.
+            normalCTT = d[20] * GearMath.Cosine(d[14]);
+            double e = d[4] - normalCTT;
             if (entered == "O" || entered == "o")
             {
                 d[22] = ExternalHelicalMath.opt_pin(e, d[4], d[7], d[14], d[8]);

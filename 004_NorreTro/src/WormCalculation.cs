@@ -279,7 +279,7 @@ namespace NorreTro
         public double changeDepthConstantThroat;
         public double changeDepthConstantWhole;
         public double BallStandardcontact;
-        public double transverseCTT;
+        public double normalCTT;
         public double CDThroatGear;
         public double tempFullFilletCTT;
         public double UserDataEntryCTTentry;
