@@ -157,7 +157,7 @@ public class WormCalc
       if (this.d[1] == 0.0)
       {
         if (this.d[2] > 0.0 && this.metric)
-          this.d[1] = 3.141592653589793 / this.d[2] * 25.4;
+          this.d[1] = Math.PI / this.d[2] * 25.4;
         else if (this.d[2] > 0.0)
           this.d[1] = Math.PI / this.d[2];
         else if (this.d[3] > 0.0 && this.metric)
@@ -190,7 +190,7 @@ public class WormCalc
       if (this.d[2] == 0.0)
       {
         if (this.d[1] > 0.0 && this.metric)
-          this.d[2] = 3.141592653589793 / this.d[1] * 25.4;
+          this.d[2] = Math.PI / this.d[1] * 25.4;
         else if (this.d[1] > 0.0)
           this.d[2] = Math.PI / this.d[1];
       }
@@ -836,7 +836,7 @@ public class WormCalc
     double Cont_diam = 0.0;
     // In metric mode the fallback only runs when d[1] is zero, and then it also yields zero.
     if (!this.Metric)
-      ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : 3.141592653589793 / this.d[2], this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
+      ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : Math.PI / this.d[2], this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
     else
       ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : this.d[1] / 25.4 * Math.PI, this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
     if (exportSelection == 1)

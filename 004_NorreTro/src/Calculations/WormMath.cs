@@ -17,12 +17,12 @@ namespace NorreTro.Calculations
             // Pitch radius from circular pitch: teeth * c_p / pi equals the pitch diameter over 2
             // only because c_p * teeth is the pitch circumference; e.g. 20 teeth at 0.5 gives
             // about 3.183.
-            pitchRadius = (teeth * c_p) / 3.141592653589793;
+            pitchRadius = (teeth * c_p) / Math.PI;
             baseRad = pitchRadius * GearMath.Cosine(p_a);
             double ppa = c_p * GearMath.Cosine(p_a);
             // Angle in degrees taken from the tangent of h_a scaled by the cosine of p_a; the pin
             // is then divided by its cosine to get an effective pin size.
-            double xpa = (Math.Atan(GearMath.Tangent(h_a) * GearMath.Cosine(p_a)) * 180.0) / 3.141592653589793;
+            double xpa = (Math.Atan(GearMath.Tangent(h_a) * GearMath.Cosine(p_a)) * 180.0) / Math.PI;
             double pceix = pin / GearMath.Cosine(xpa);
             double pp1 = baseRad * ((circ / pitchRadius) + GearMath.Involute(p_a));
             // Returns -1 when the base-pitch gap left after the tooth is larger than the effective
@@ -33,7 +33,7 @@ namespace NorreTro.Calculations
             }
             // Involute of the pressure angle at the pin centre; it must be positive before it is
             // inverted.
-            P = (circ / pitchRadius) + pceix / baseRad + GearMath.Involute(p_a) - 3.141592653589793 / teeth;
+            P = (circ / pitchRadius) + pceix / baseRad + GearMath.Involute(p_a) - Math.PI / teeth;
             double cosXX;
             if (P > 0)
             {
@@ -60,7 +60,7 @@ namespace NorreTro.Calculations
             double pitchRadius;
             double baseRad;
             double factor = 1;
-            pitchRadius = (teeth * c_p) / 3.141592653589793;
+            pitchRadius = (teeth * c_p) / Math.PI;
             baseRad = pitchRadius * GearMath.Cosine(p_a);
             double dTeeth;
             dTeeth = (int)teeth;
@@ -74,10 +74,10 @@ namespace NorreTro.Calculations
             double global_P = (mow - pin) / factor;
             // Math.Acos gives NaN when baseRad exceeds global_P; that result is only used once the
             // check below confirms global_P > baseRad.
-            ff = GearMath.Involute(Math.Acos(baseRad / global_P) * 180.0 / 3.141592653589793);
+            ff = GearMath.Involute(Math.Acos(baseRad / global_P) * 180.0 / Math.PI);
             if (global_P > baseRad)
             {
-                return pitchRadius * (3.141592653589793 / teeth + ff - GearMath.Involute(p_a) - pin / baseRad);
+                return pitchRadius * (Math.PI / teeth + ff - GearMath.Involute(p_a) - pin / baseRad);
             }
             return -1;
         }
@@ -86,10 +86,10 @@ namespace NorreTro.Calculations
         {
             double rollRadius;
             double roll;
-            rollRadius = 3.141592653589793 * major / teeth;
+            rollRadius = Math.PI * major / teeth;
             // Math.Acos returns NaN, never -1, so this check does not catch a roll-radius ratio
             // above 1.
-            roll = Math.Acos(b_p / rollRadius) * 180.0 / 3.141592653589793;
+            roll = Math.Acos(b_p / rollRadius) * 180.0 / Math.PI;
             if (roll == -1)
             {
                 return -1;
@@ -97,7 +97,7 @@ namespace NorreTro.Calculations
             double g1 = GearMath.Involute(roll);
             // major * Asin(land / major) / major reduces to Asin(land / major), so land must not
             // exceed major.
-            double Z2 = (major * Math.Asin(land / major) / major) + (pin / b_d) + g1 - (3.141592653589793 / teeth);
+            double Z2 = (major * Math.Asin(land / major) / major) + (pin / b_d) + g1 - (Math.PI / teeth);
             double factor = 1;
             double dTeeth;
             dTeeth = (int)teeth;
@@ -113,8 +113,8 @@ namespace NorreTro.Calculations
         {
             double rollRadius;
             double roll;
-            rollRadius = 3.141592653589793 * major / teeth;
-            roll = Math.Acos(b_p / rollRadius) * 180.0 / 3.141592653589793;
+            rollRadius = Math.PI * major / teeth;
+            roll = Math.Acos(b_p / rollRadius) * 180.0 / Math.PI;
 
             double factor = 1;
             if ((int)teeth % 2 == 1)
@@ -123,14 +123,14 @@ namespace NorreTro.Calculations
             }
             double global_P = (mow - pin) / factor;
 
-            double xmN = Math.Acos(b_d / global_P) * 180.0 / 3.141592653589793;
+            double xmN = Math.Acos(b_d / global_P) * 180.0 / Math.PI;
             // Like the check in land2mow, Math.Acos yields NaN rather than -1 when b_d exceeds
             // global_P.
             if (xmN == -1)
             {
                 return -1;
             }
-            double x = major * ((3.141592653589793 / teeth) + GearMath.Involute(xmN) - GearMath.Involute(roll) - (pin / b_d));
+            double x = major * ((Math.PI / teeth) + GearMath.Involute(xmN) - GearMath.Involute(roll) - (pin / b_d));
             // Turns the arc length x at the major diameter into a chord, treating major as the
             // radius used in the arc.
             return major * Math.Sin(x / major);
@@ -141,8 +141,6 @@ namespace NorreTro.Calculations
             double temp2 = GearMath.arccos(b_d / p_d);
             double temp3;
             temp3 = space * 180.0 / p_d / Math.PI;
-            double temp4 = GearMath.Tangent(temp3 + temp2);
-            double temp5 = GearMath.Tangent(temp2);
             return b_d * (GearMath.Tangent(temp3 + temp2) - GearMath.Tangent(temp2));
         }
 
@@ -164,7 +162,7 @@ namespace NorreTro.Calculations
             double PZ;
             double pcircThou = b_d / GearMath.Cosine(p_a);
 
-            PZ = (tooth / pcircThou) + (pin / b_d) + GearMath.Involute(p_a) - (3.141592653589793 / teeth);
+            PZ = (tooth / pcircThou) + (pin / b_d) + GearMath.Involute(p_a) - (Math.PI / teeth);
             if (PZ <= 0)
             {
                 return -1;
@@ -183,7 +181,7 @@ namespace NorreTro.Calculations
         public static double span2circ(double c_p, double p_a, int teeth, double measure, int over)
         {
             double pitchCurve;
-            pitchCurve = (c_p * teeth) / 3.141592653589793;
+            pitchCurve = (c_p * teeth) / Math.PI;
             double baseDiam;
             baseDiam = pitchCurve * GearMath.Cosine(p_a);
             double PB = c_p * GearMath.Cosine(p_a);
@@ -207,9 +205,8 @@ namespace NorreTro.Calculations
 
         public static void SpanSuggestions(double cp, double pa, double teeth, double circTooth, ref int teethSuggested, ref double measureSuggested, ref double contact)
         {
-            double Pi = 3.141592653589793;
             double pRad;
-            pRad = cp * teeth / Pi * GearMath.Cosine(pa);
+            pRad = cp * teeth / Math.PI * GearMath.Cosine(pa);
             double bRad;
             double pc;
             pc = cp * GearMath.Cosine(pa);
@@ -285,7 +282,7 @@ namespace NorreTro.Calculations
                                         double c_p, double tooth, double pin)
         {
             double temp1;
-            double pitchRadius = teeth * c_p / 3.141592653589793;
+            double pitchRadius = teeth * c_p / Math.PI;
             double baseRad = pitchRadius * GearMath.Cosine(p_a);
             double temp2;
             double xpa = GearMath.arctand(GearMath.Tangent(h_a) * GearMath.Cosine(p_a));
