@@ -73,6 +73,14 @@ namespace NorreTro
         public const double MetricFactor = 25.4;
         public const double ImperialFactor = 0.03937008;
         /// <summary>
+        /// Combo circular pitch at which the 30° full-fillet spline dedendum changes between
+        /// 1.8 and 2.0 x CP / pi: 0.09818 in, given in the current unit.
+        /// </summary>
+        public static double SplineFullFilletPitchLimit(bool metric)
+        {
+            return metric ? 0.09818 * MetricFactor : 0.09818;
+        }
+        /// <summary>
         /// Two doubles closer than this are treated as equal; raw == on computed values rarely
         /// matches.
         /// </summary>

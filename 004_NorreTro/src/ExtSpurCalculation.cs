@@ -680,7 +680,7 @@ namespace NorreTro
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
                         // The fixed threshold switches the dedendum factor from 2.0 to 1.8 for
                         // coarser combo pitches. It is scaled to millimetres when metric.
-                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                        if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                         {
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         }
@@ -1482,7 +1482,7 @@ namespace NorreTro
                     case (int)DepthEnum.InvSpline30FF:
                         {
                             r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                            if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                            if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                             {
                                 r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                             }
@@ -2018,7 +2018,7 @@ namespace NorreTro
                 case (int)DepthEnum.InvSpline30FF:
                     {
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                        if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                         {
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         }

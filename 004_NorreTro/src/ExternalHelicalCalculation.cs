@@ -836,7 +836,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
                     // Below this composite circular pitch the full-fillet dedendum grows from 1.8
                     // to 2.0 × cp/PI.
-                    if (combo_cp < (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp < Constant.SplineFullFilletPitchLimit(metric))
                     {
                         r[(int)ItemsEnum.Dedendum] = 2.0 * combo_cp / Math.PI;
                     }
@@ -1634,7 +1634,7 @@ namespace NorreTro
                 {
                     case (int)DepthEnum.InvSpline30FF:
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                        if (combo_cp < (metric ? 0.09818 * 25.4 : 0.09818))
+                        if (combo_cp < Constant.SplineFullFilletPitchLimit(metric))
                         {
                             r[(int)ItemsEnum.Dedendum] = 2.0 * combo_cp / Math.PI;
                         }
@@ -2018,7 +2018,7 @@ namespace NorreTro
 
                 case (int)DepthEnum.InvSpline30FF:
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                    if (combo_cp < (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp < Constant.SplineFullFilletPitchLimit(metric))
                     {
                         r[(int)ItemsEnum.Dedendum] = 2.0 * combo_cp / Math.PI;
                     }

@@ -444,7 +444,7 @@ namespace NorreTro
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
                     // Above this pitch the spline full-fillet dedendum uses the 1.8 factor, and
                     // below it the 2.0 factor. The threshold is scaled to millimetres when metric.
-                    if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                     {
                         r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                     }
@@ -1253,7 +1253,7 @@ namespace NorreTro
                 {
                     case (int)DepthEnum.InvSpline30FF:  //Involute Spline 30 Full Fillet
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                        if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                         {
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         }
@@ -1829,7 +1829,7 @@ namespace NorreTro
                     break;
                 case (int)DepthEnum.InvSpline30FF:  //Involute Spline 30 Full Fillet
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                    if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                     {
                         r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                     }

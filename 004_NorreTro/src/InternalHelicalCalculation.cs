@@ -771,7 +771,7 @@ namespace NorreTro
                 case (int)DepthEnum.InvSpline30FF:
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
                     // Below a combo_cp of 0.09818 the dedendum factor rises from 1.8 to 2.0.
-                    if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                         r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                     else
                         r[(int)ItemsEnum.Dedendum] = 2 * combo_cp / Math.PI;
@@ -1420,7 +1420,7 @@ namespace NorreTro
                 {
                     case (int)DepthEnum.InvSpline30FF:
                         r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                        if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                        if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                             r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                         else
                             r[(int)ItemsEnum.Dedendum] = 2 * combo_cp / Math.PI;
@@ -1830,7 +1830,7 @@ namespace NorreTro
                     break;
                 case (int)DepthEnum.InvSpline30FF:
                     r[(int)ItemsEnum.Addendum] = combo_cp / Math.PI;
-                    if (combo_cp >= (metric ? 0.09818 * 25.4 : 0.09818))
+                    if (combo_cp >= Constant.SplineFullFilletPitchLimit(metric))
                         r[(int)ItemsEnum.Dedendum] = 1.8 * combo_cp / Math.PI;
                     else
                         r[(int)ItemsEnum.Dedendum] = 2 * combo_cp / Math.PI;
