@@ -2679,8 +2679,8 @@ namespace NorreTro
         /// </summary>
         public double tif_diam(double pd, double pa, double dedendum, ref double tiprmax, ref double tif, ref bool u_cut)
         {
-            tiprmax = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.Lead],
-                pd, r[(int)ItemsEnum.NumberOfTeeth], pa);
+            tiprmax = ExternalSpurMath.get_max_tiprad(d[(int)ItemsEnum.CircularPitch], r[(int)ItemsEnum.CircularTooth],
+                pd, r[(int)ItemsEnum.MinorDiameter], pa);
 
             tiprmax = tip_rad;
 
@@ -2695,10 +2695,9 @@ namespace NorreTro
                     + GearMath.Sqr(pd / 2 - dedendum + tip_rad * (1 - GearMath.Sine(pa))));
             }
 
-            // The CP, lead and teeth arguments are not lengths of the same kind, so this
-            // combination does not form one consistent length.
-            var da = d[(int)ItemsEnum.CircularPitch] - r[(int)ItemsEnum.Lead] -
-                    (pd - r[(int)ItemsEnum.NumberOfTeeth]) * GearMath.Tangent(pa);
+            // The tip radius must fit in half the space at the minor diameter.
+            var da = d[(int)ItemsEnum.CircularPitch] - r[(int)ItemsEnum.CircularTooth] -
+                    (pd - r[(int)ItemsEnum.MinorDiameter]) * GearMath.Tangent(pa);
 
             if (da / 2 < tip_rad * GearMath.Tangent((90 - pa) / 2))
                 if (Math.Abs((da / 2) - (tip_rad * GearMath.Tangent((90 - pa) / 2))) > tolerance)

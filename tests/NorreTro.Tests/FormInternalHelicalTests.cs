@@ -37,7 +37,9 @@ namespace NorreTro.Tests
                     Assert.Equal(expected[1], grid.Rows[int.Parse(expected[0])].Cells["Given"].Value);
                     Assert.Equal(expected[1], grid.Rows[int.Parse(expected[0])].Cells["Standard"].Value);
                 }
-                Assert.Equal("Ball Contact", Field<DataGridView>(form, "dataGridViewMoreInfo").Rows[0].Cells[0].Value);
+                DataGridView more = Field<DataGridView>(form, "dataGridViewMoreInfo");
+                Assert.Equal("Ball Contact", more.Rows[0].Cells[0].Value);
+                Assert.Contains(more.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "TIF Diameter");
                 // Demo mode: after the first calculation base pitch and base diameter lock.
                 Assert.True(grid.Rows[5].ReadOnly && grid.Rows[6].ReadOnly);
             }
