@@ -1141,6 +1141,8 @@ namespace NorreTro
 
             r[(int)ItemsEnum.MeasureUnderBalls] = InternalHelicalMath.circ2mow(d[(int)ItemsEnum.CircularPitch], d[(int)ItemsEnum.PressureAngle],
                 d[(int)ItemsEnum.NumberOfTeeth], r[(int)ItemsEnum.CircularTooth], d[(int)ItemsEnum.BallSize], d[(int)ItemsEnum.HelixAngle]);
+            // The base space width, which std_tuth keeps through a pitch change.
+            base_tuth = d[(int)ItemsEnum.BaseDiameter] * (d[(int)ItemsEnum.CircularTooth] / d[(int)ItemsEnum.PitchDiameter] + GearMath.Involute(d[(int)ItemsEnum.PressureAngle]));
             // The normal base space needs the lead for the base helix angle; without a lead it
             // keeps its previous value.
             if (d[(int)ItemsEnum.Lead] > 0)
@@ -1728,6 +1730,7 @@ namespace NorreTro
                 r[(int)ItemsEnum.MeasureUnderBalls] = InternalHelicalMath.circ2mow(d[(int)ItemsEnum.CircularPitch], d[(int)ItemsEnum.PressureAngle],
                     d[(int)ItemsEnum.NumberOfTeeth], r[(int)ItemsEnum.CircularTooth], r[(int)ItemsEnum.BallSize], d[(int)ItemsEnum.HelixAngle]);
             }
+            base_tuth = d[(int)ItemsEnum.BaseDiameter] * (d[(int)ItemsEnum.CircularTooth] / d[(int)ItemsEnum.PitchDiameter] + GearMath.Involute(d[(int)ItemsEnum.PressureAngle]));
         }
 
         /// <summary>

@@ -46,6 +46,21 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void PressureAngleEditAfterATooLargeBallKeepsTheBaseSpace()
+        {
+            using (FormInternalHelical form = CalculatedHobGear())
+            {
+                DataGridView grid = Field<DataGridView>(form, "myDataGridViewTransverse");
+                foreach (var edit in new[] { new { Row = 17, Value = "0.5" }, new { Row = 3, Value = "21" } })
+                {
+                    grid.Rows[edit.Row].Cells["Given"].Value = edit.Value;
+                    Call(form, "dataGridViewItems_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["Given"].Index, edit.Row));
+                }
+                Assert.Equal("0.16023", grid.Rows[7].Cells["Given"].Value);
+            }
+        }
+
+        [Fact]
         public void ExcelExportInMillimetersSaysMetricWithTheDepthTitle()
         {
             string path = Path.Combine(Path.GetTempPath(), "norretro-inthel-test.xlsx");
