@@ -93,6 +93,7 @@ namespace NorreTro
                 r1[1] = 0;
                 d[1] = 0;
                 r1[3] = 0;
+                d[3] = 0;
                 r[3] = 0;
             }
             // A lead (13) together with a starts count (15) is enough to derive the lead again, so

@@ -67,6 +67,15 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void InchDiametralPitchRecomputesALeftoverModule()
+        {
+            var worm = new WormCalculation { Dep_sys = (int)Constant.WormDepth.Hob };
+            worm.r1[(int)E.AxialMod] = 5;
+            var d = Calculate(Constant.WormDepth.Hob, worm: worm).d;
+            Assert.Equal(6.35, d[(int)E.AxialMod], 5);
+        }
+
+        [Fact]
         public void NoPitchOfAnyFormIsRefused()
         {
             var worm = new WormCalculation { Dep_sys = (int)Constant.WormDepth.Hob, initialDataEntry = true, boolButtonCalc = true };
