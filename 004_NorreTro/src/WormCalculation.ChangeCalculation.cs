@@ -177,8 +177,10 @@ namespace NorreTro
 			d2[11] = d[11];
 			d2[20] = d[20];
 			boolClearGearScreen = false;
-			r1[21] = d[21];
-			r1[22] = d[22];
+			if ( item_chg != 21 && item_chg != 22 ) {
+				r1[21] = d[21];
+				r1[22] = d[22];
+			}
 			d[43] = r1[20];
 			d[24] = r1[21];
 			d[25] = r1[22];
@@ -539,6 +541,7 @@ namespace NorreTro
 					d[20] = ExternalHelicalMath.mow2circ( d[1], d[31], d[8], r1[21], r1[22], d[14] );
 					d2[20] = d[20];
 					d[43] = d[20];
+					r1[20] = d[20];
 					if ( dep_sys == 3 || dep_sys == 4 || dep_sys == 5 ) {
 						tempCTTentry = d[20];
 					}

@@ -76,6 +76,17 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void OverBallsAndBallEditsAreTakenAndCustomKeepsItsStandardOverBalls()
+        {
+            var hob = Calculate(Constant.WormDepth.Hob);
+            Change(hob, E.MeasureOverBalls, 10.57813);
+            Assert.Equal(10.57813, hob.d[(int)E.MeasureOverBalls], 5);
+            Assert.Equal(0.38854, hob.d[(int)E.AxialToothThickness], 5);
+            Change(hob, E.BallDiameter, 0.45);
+            Assert.Equal(0.45, hob.d[(int)E.BallDiameter], 5);
+        }
+
+        [Fact]
         public void NoPitchOfAnyFormIsRefused()
         {
             var worm = new WormCalculation { Dep_sys = (int)Constant.WormDepth.Hob, initialDataEntry = true, boolButtonCalc = true };
