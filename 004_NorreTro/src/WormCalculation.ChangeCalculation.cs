@@ -518,6 +518,9 @@ namespace NorreTro
 				break;
 			case 21:
 				//Worm MOW (Measurement Over Wires) change
+				if ( dep_sys == 5 ) {
+					tempMOBstd = r[21];
+				}
 				if ( dep_sys == 3 || dep_sys == 4 ) {
 					r1[20] = tempCTTentry;
 					convertFilletd20 = r1[20];

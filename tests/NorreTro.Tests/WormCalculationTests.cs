@@ -84,6 +84,13 @@ namespace NorreTro.Tests
             Assert.Equal(0.38854, hob.d[(int)E.AxialToothThickness], 5);
             Change(hob, E.BallDiameter, 0.45);
             Assert.Equal(0.45, hob.d[(int)E.BallDiameter], 5);
+
+            var custom = new WormCalculation { Dep_sys = 5, dep_sysEntry = 5, CustomDepth = true, tempCustomAddendum = 0.3, tempCustomWholeDepth = 0.65, tempCustomCTT = 0.38 };
+            custom.r1[(int)E.ThroatDiameterGear] = 10.5;
+            Calculate(Constant.WormDepth.CustomStandard, worm: custom);
+            double standard = custom.r[(int)E.MeasureOverBalls];
+            Change(custom, E.MeasureOverBalls, standard - 0.01);
+            Assert.Equal(standard, custom.r[(int)E.MeasureOverBalls], 5);
         }
 
         [Fact]
