@@ -1423,7 +1423,7 @@ namespace NorreTro
 						SubMath();
 						d[21] = ExternalHelicalMath.circ2mow( d[1], d[31], d[8], d[20], d[22], d[14] );
 						d2[21] = d[21];
-						CTT = d[21];
+						CTT = r[20];
 						r[21] = ExternalHelicalMath.circ2mow( r[1], d[31], r[8], r[20], r[22], r[14] );
 					} else if ( entered == "O" ) {
 						if ( d2[18] > 0 ) {
