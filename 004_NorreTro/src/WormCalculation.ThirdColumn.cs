@@ -652,10 +652,7 @@ namespace NorreTro
                 temp2 = r2[2] / GearMath.Cosine(temp1);
                 r2[5] = temp2;
                 
-                if (!Metric)
-                {
-                    r2[4] = (Math.PI / temp2);
-                }
+                r2[4] = (Math.PI / temp2);
                 if ((metric == true) && (r2[4] < 1))
                 {
                     r2[4] = r2[4] * 25.4;
