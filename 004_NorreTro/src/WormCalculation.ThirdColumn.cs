@@ -1326,7 +1326,7 @@ namespace NorreTro
             // degrees give 0.36397/0.98481 = 0.36958, about 20.28 degrees.
             TransversePressureAngle = GearMath.arctand(GearMath.Tangent(d[7]) / (GearMath.Cosine(d[14])));
 
-            d[36] = d[4] * Math.Cos(d[7]);
+            d[36] = d[4] * GearMath.Cosine(d[7]);
             d[37] = GearMath.Cosine(d[7]) * d[9];
             // The entered thickness is scaled by the cosine of the d[14] angle.
             d[41] = CTTentry * GearMath.Cosine(d[14]);
