@@ -132,9 +132,9 @@ namespace NorreTro
 				// These thresholds treat size as a unit hint. A ball under 1 while the target is
 				// metric is taken to be still in inches, and one over 10 while the target is inch
 				// is taken to be still in millimetres. Values in between are left alone.
-				if (CDBallDiameter < 1.0 && Metric)
+				if (CDBallDiameter < 1.0 && !Metric)
 					CDBallDiameter *= mult;
-				else if (CDBallDiameter > 10.0 && !Metric)
+				else if (CDBallDiameter > 10.0 && Metric)
 					CDBallDiameter *= mult;
 				tempMinorDiameter *= mult;
 				CTTentry *= mult;
@@ -416,9 +416,9 @@ namespace NorreTro
 					mult = 1.0 / 25.4;
 				else
 					mult = 25.4;
-				if (CDBallDiameter < 1.0 && Metric)
+				if (CDBallDiameter < 1.0 && !Metric)
 					CDBallDiameter *= mult;
-				else if (CDBallDiameter > 10.0 && !Metric)
+				else if (CDBallDiameter > 10.0 && Metric)
 					CDBallDiameter *= mult;
 				tempMinorDiameter *= mult;
 				CTTentry *= mult;
