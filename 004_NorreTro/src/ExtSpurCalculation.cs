@@ -3082,7 +3082,7 @@ namespace NorreTro
             {
                 // The span table is fed the working pressure angle and teeth (r1 loses them after a
                 // pitch change).
-                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : d[(int)ItemsEnum.CircularPitch] / 25.4 * Math.PI, d[(int)ItemsEnum.PressureAngle], d[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
+                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : Math.PI / d[(int)ItemsEnum.DiametralPitch] * 25.4, d[(int)ItemsEnum.PressureAngle], d[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
             }
             else
             {
@@ -3304,7 +3304,7 @@ namespace NorreTro
             double contact = 0;
             if (Metric == true)
             {
-                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : d[(int)ItemsEnum.CircularPitch] / 25.4 * Math.PI, r1[(int)ItemsEnum.PressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
+                ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.CircularPitch] > 0 ? d[(int)ItemsEnum.CircularPitch] : Math.PI / d[(int)ItemsEnum.DiametralPitch] * 25.4, r1[(int)ItemsEnum.PressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.CircularTooth], ref span, ref measure, ref contact);
             }
             else
             {

@@ -834,11 +834,10 @@ public class WormCalc
     int Span_num = 0;
     double Span_meas = 0.0;
     double Cont_diam = 0.0;
-    // In metric mode the fallback only runs when d[1] is zero, and then it also yields zero.
     if (!this.Metric)
       ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : Math.PI / this.d[2], this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
     else
-      ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : this.d[1] / 25.4 * Math.PI, this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
+      ExternalSpurMath.SpanSuggestions(this.d[1] > 0.0 ? this.d[1] : Math.PI / this.d[2] * 25.4, this.r1[4], this.r1[5], this.d[16], ref Span_num, ref Span_meas, ref Cont_diam);
     if (exportSelection == 1)
       stringList.Add($"Span of {Span_num} teeth measures {Span_meas:0.#####} Contact Diam. {Cont_diam:0.#####}");
     if (exportSelection == 2)

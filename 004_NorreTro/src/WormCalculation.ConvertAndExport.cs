@@ -881,11 +881,10 @@ namespace NorreTro
 			var num_teath = 0;
 			var chord = 0.0;
 			var contact_diam = 0.0;
-			// A zero or negative axial pitch is replaced by a fallback: the value ÷ 25.4 × π in
-			// metric, or π ÷ the diametral pitch in inch. For example, a diametral pitch of 10
-			// gives 0.314159.
+			// A zero or negative axial pitch is replaced by a fallback: π ÷ the diametral pitch,
+			// × 25.4 in metric. For example, a diametral pitch of 10 gives 0.314159 in inch.
 			if ((Metric))
-				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : d[(int)ItemsEnum.AxialCircularPitch] / 25.4 * Math.PI, r1[(int)ItemsEnum.NormalPressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.AxialToothThick], ref num_teath, ref chord, ref contact_diam);
+				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : Math.PI / d[(int)ItemsEnum.AxialDiametralPitch] * 25.4, r1[(int)ItemsEnum.NormalPressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.AxialToothThick], ref num_teath, ref chord, ref contact_diam);
 			else
 				ExternalSpurMath.SpanSuggestions(d[(int)ItemsEnum.AxialCircularPitch] > 0.0 ? d[(int)ItemsEnum.AxialCircularPitch] : Math.PI / d[(int)ItemsEnum.AxialDiametralPitch], r1[(int)ItemsEnum.NormalPressureAngle], r1[(int)ItemsEnum.NumberOfTeeth], d[(int)ItemsEnum.AxialToothThick], ref num_teath, ref chord, ref contact_diam);
 			if ((exportSelection == 1))
