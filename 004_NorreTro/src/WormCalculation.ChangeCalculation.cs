@@ -177,8 +177,10 @@ namespace NorreTro
 			d2[11] = d[11];
 			d2[20] = d[20];
 			boolClearGearScreen = false;
-			if ( item_chg != 21 && item_chg != 22 ) {
+			if ( item_chg != 21 ) {
 				r1[21] = d[21];
+			}
+			if ( item_chg != 22 ) {
 				r1[22] = d[22];
 			}
 			d[43] = r1[20];
