@@ -26,6 +26,14 @@ namespace NorreTro.Tests
             return worm;
         }
 
+        /// <summary>Custom Standard with addendum 0.3, whole depth 0.65, tooth 0.38 and throat 10.5.</summary>
+        private static WormCalculation CalculatedCustomStandard()
+        {
+            var worm = new WormCalculation { Dep_sys = 5, dep_sysEntry = 5, CustomDepth = true, tempCustomAddendum = 0.3, tempCustomWholeDepth = 0.65, tempCustomCTT = 0.38 };
+            worm.r1[(int)E.ThroatDiameterGear] = 10.5;
+            return Calculate(Constant.WormDepth.CustomStandard, worm: worm);
+        }
+
         /// <summary>A changed entry, as the worm window passes it on.</summary>
         private static void Change(WormCalculation worm, E item, double value)
         {
@@ -85,9 +93,7 @@ namespace NorreTro.Tests
             Change(hob, E.BallDiameter, 0.45);
             Assert.Equal(0.45, hob.d[(int)E.BallDiameter], 5);
 
-            var custom = new WormCalculation { Dep_sys = 5, dep_sysEntry = 5, CustomDepth = true, tempCustomAddendum = 0.3, tempCustomWholeDepth = 0.65, tempCustomCTT = 0.38 };
-            custom.r1[(int)E.ThroatDiameterGear] = 10.5;
-            Calculate(Constant.WormDepth.CustomStandard, worm: custom);
+            var custom = CalculatedCustomStandard();
             double standard = custom.r[(int)E.MeasureOverBalls];
             Change(custom, E.MeasureOverBalls, standard - 0.01);
             Assert.Equal(standard, custom.r[(int)E.MeasureOverBalls], 5);
@@ -127,9 +133,7 @@ namespace NorreTro.Tests
         [Fact]
         public void CustomStandardCentreDistanceChangeKeepsTheStandardThroat()
         {
-            var worm = new WormCalculation { Dep_sys = 5, dep_sysEntry = 5, CustomDepth = true, tempCustomAddendum = 0.3, tempCustomWholeDepth = 0.65, tempCustomCTT = 0.38 };
-            worm.r1[(int)E.ThroatDiameterGear] = 10.5;
-            Calculate(Constant.WormDepth.CustomStandard, worm: worm);
+            var worm = CalculatedCustomStandard();
             Change(worm, E.CenterDistance, 6.1);
             Assert.Equal(10.5, worm.r[(int)E.ThroatDiameterGear], 5);
         }
