@@ -1152,9 +1152,9 @@ namespace NorreTro
 					r[19] = d[19];
 					SubMath();
 					d[20] = d[1] / 2;
-					// A CTT entry that differs from the standard is kept rather than reset to half
+					// A CTT entry that differs from half pitch is kept rather than reset to half
 					// pitch.
-					if ( d[20] != r[20] ) {
+					if ( d[20] != r1[20] ) {
 						d[20] = r1[20];
 					}
 					d[21] = ExternalHelicalMath.circ2mow( d[1], d[31], d[8], d[20], d[22], d[14] );
@@ -1177,7 +1177,8 @@ namespace NorreTro
 				r[9] = d[9];
 				r[11] = d[11];
 				r[18] = d[18];
-				r[21] = d[21];
+				SubMath();
+				r[21] = ExternalHelicalMath.circ2mow( r[1], d[31], r[8], r[20], r[22], r[14] );
 			}
 			//Worm outside diameter user-input sensitivity
 			if ( item_chg == 17 ) {

@@ -198,6 +198,17 @@ namespace NorreTro.Tests
         }
 
         [Fact]
+        public void ToothCountEditKeepsTheToothEntryInTheOverBalls()
+        {
+            var hob = Calculate(Constant.WormDepth.Hob);
+            Change(hob, E.AxialToothThickness, 0.36);
+            Change(hob, E.NumberOfTeeth, 41);
+            Assert.Equal(0.36, hob.d[(int)E.AxialToothThickness], 5);
+            Assert.Equal(10.75035, hob.d[(int)E.MeasureOverBalls], 5);
+            Assert.Equal(10.83069, hob.r[(int)E.MeasureOverBalls], 5);
+        }
+
+        [Fact]
         public void ConvertToMetricAndBack()
         {
             var worm = Calculate(Constant.WormDepth.Hob);
