@@ -1110,8 +1110,8 @@ namespace NorreTro
 				r1[5] = d[5];
 				WholeDepth = d[5];
 			}
-			// Addendum is reset to 1/DP for every system except stub (4) and combo stub (5).
-			if (dep_sys != 5 && d[2] > 0.0 && dep_sys != 4)
+			// Addendum is reset to 1/DP for every system except stub (4), combo stub (5) and custom (6).
+			if (dep_sys != 5 && d[2] > 0.0 && dep_sys != 4 && dep_sys != 6)
 			{
 				d[6] = 1.0 / d[2];
 				r1[6] = 1.0 / d[2];
