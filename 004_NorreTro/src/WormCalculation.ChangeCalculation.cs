@@ -1158,10 +1158,6 @@ namespace NorreTro
 						d[20] = r1[20];
 					}
 					d[21] = ExternalHelicalMath.circ2mow( d[1], d[31], d[8], d[20], d[22], d[14] );
-					if ( r1[20] != r[20] ) {
-						d[26] = r[20];
-					}
-					r[21] = ExternalHelicalMath.circ2mow( d[1], d[31], d[8], d[26], d[22], d[14] );
 					TeethCalc = true;
 				}
 				r[19] = d[19];
